@@ -1,0 +1,783 @@
+using Corel.Interop.CorelDRAW;
+using syneTia;
+using norriNiaCorelDrawCommonLibrary;
+using System;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+namespace quameRo
+{
+	[ComVisible(false)]
+	public static class CorelDrawManager
+	{
+		/// <summary>
+		/// Diagnostic helper that applies a fixed font name to the active shape and prints the
+		/// results. Errors are printed, not thrown.
+		/// </summary>
+		public static void Test()
+		{
+			try
+			{
+				// The class id picks which registered application version the object binds to.
+				Type type = Marshal.GetTypeFromCLSID(new Guid("F3110002-1771-7086-4DFA-3A9E19087E76"));
+				Application application = (Application)Activator.CreateInstance(type);
+				Corel.Interop.VGCore.Shape activeShape = application.ActiveShape;
+				Console.WriteLine(activeShape);
+				// ActiveShape is dereferenced without a null check here, so an empty selection
+				// ends in the catch block.
+				if (activeShape.Type == Corel.Interop.VGCore.cdrShapeType.cdrTextShape)
+				{
+					// The assignment expression yields the assigned font name, and that value is
+					// what gets printed.
+					Console.WriteLine(activeShape.Text.Story.Font = "汉仪尚巍手书W");
+				}
+			}
+			catch (Exception ex)
+			{
+				Console.WriteLine(ex.Message);
+			}
+		}
+
+		/// <summary>
+		/// True only when the application object for this version could be obtained. Any exception
+		/// counts as not running.
+		/// </summary>
+		public static bool IsRunning()
+		{
+			bool result;
+			try
+			{
+				result = (GetCurrentProcess() != null);
+			}
+			catch (Exception)
+			{
+				result = false;
+			}
+			return result;
+		}
+
+		public static CorelDrawErrorType SetSelectionFont(string fontName, out string content)
+		{
+			// Assigned first so every early return still hands back a defined, empty content.
+			content = "";
+			Application application = GetCurrentProcess();
+			if (application == null)
+			{
+				return CorelDrawErrorType.NoRunning;
+			}
+			Corel.Interop.VGCore.Shape activeShape = application.ActiveShape;
+			// A missing selection and a non-text selection both map to LayerError, so the caller
+			// cannot tell them apart.
+			if (activeShape == null || activeShape.Type != Corel.Interop.VGCore.cdrShapeType.cdrTextShape)
+			{
+				return CorelDrawErrorType.LayerError;
+			}
+			Corel.Interop.VGCore.Text text = activeShape.Text;
+			if (text == null)
+			{
+				return CorelDrawErrorType.LayerError;
+			}
+			// The font is applied to the whole story of the selected text object, not to a
+			// sub-range.
+			text.Story.Font = fontName;
+			// Read after the font is set, so the caller receives the text the font was just
+			// applied to.
+			content = text.Story.Text;
+			return CorelDrawErrorType.None;
+		}
+
+		public static CorelDrawErrorType SetSelectionFontMultiVersion(string fontName, out string content)
+		{
+			// Assigned before any branch so the out value is defined even when no version matches.
+			content = "";
+			string processExecutablePath = ProcessManager.GetProcessExecutablePath("CorelDRW");
+			// The checks run in this order and the first match wins, so a path that contains both
+			// "2020" and "2019" is handled by the 2020 branch. Year markers are compared as
+			// written, while the x8 and x7 markers are lower-cased first, so "X8" and "x8" both
+			// match.
+			if (processExecutablePath.Contains("2020"))
+			{
+				return ixsaRo.CorelDrawManager.SetSelectionFont(fontName, out content);
+			}
+			if (processExecutablePath.Contains("2019"))
+			{
+				return zendaZa.CorelDrawManager.SetSelectionFont(fontName, out content);
+			}
+			if (processExecutablePath.Contains("2018"))
+			{
+				return lanteVia.CorelDrawManager.SetSelectionFont(fontName, out content);
+			}
+			if (processExecutablePath.Contains("2017"))
+			{
+				return bralaZa.CorelDrawManager.SetSelectionFont(fontName, out content);
+			}
+			if (processExecutablePath.ToLower().Contains("x8"))
+			{
+				return zenteTec.CorelDrawManager.SetSelectionFont(fontName, out content);
+			}
+			if (processExecutablePath.ToLower().Contains("x7"))
+			{
+				return aldeRio.CorelDrawManager.SetSelectionFont(fontName, out content);
+			}
+			// Reached when the executable path matches none of the known markers. The caller gets
+			// Version and content stays "".
+			return CorelDrawErrorType.Version;
+		}
+
+		/// <summary>
+		/// Returns null when no CorelDRW process is found or when binding fails. Exceptions are
+		/// printed to the console and never rethrown.
+		/// </summary>
+		private static Application GetCurrentProcess()
+		{
+			Application application = null;
+			try
+			{
+				// An instance is requested only after a process named CorelDRW is found. Creating
+				// the COM class with no process present could start a new application instead of
+				// binding to the running one.
+				if (ProcessManager.GetProcessByName("CorelDRW") != null)
+				{
+					// Binds to the application class registered under this id. Activation failures
+					// land in the catch block and leave null.
+					Type type = Marshal.GetTypeFromCLSID(new Guid("F3110002-1771-7086-4DFA-3A9E19087E76"));
+					application = (Application)Activator.CreateInstance(type);
+				}
+			}
+			catch (Exception ex)
+			{
+				Console.WriteLine(ex.Message);
+			}
+			return application;
+		}
+	}
+}
+
+namespace zendaZa
+{
+	/// <summary>
+	/// Same flow as the root manager, bound through this namespace's own interop types and class
+	/// id.
+	/// </summary>
+	[ComVisible(false)]
+	public static class CorelDrawManager
+	{
+		public static bool IsRunning()
+		{
+			bool result;
+			try
+			{
+				result = (GetCurrentProcess() != null);
+			}
+			catch (Exception)
+			{
+				result = false;
+			}
+			return result;
+		}
+
+		public static CorelDrawErrorType SetSelectionFont(string fontName, out string content)
+		{
+			content = "";
+			// The null result covers both "no process" and "binding failed", and both are reported
+			// as NoRunning.
+			aa currentProcess = GetCurrentProcess();
+			if (currentProcess == null)
+			{
+				return CorelDrawErrorType.NoRunning;
+			}
+			Corel.Interop.VGCore.aj activeShape = currentProcess.ActiveShape;
+			if (activeShape == null || activeShape.Type != Corel.Interop.VGCore.am.cdrTextShape)
+			{
+				return CorelDrawErrorType.LayerError;
+			}
+			Corel.Interop.VGCore.ak text = activeShape.Text;
+			if (text == null)
+			{
+				return CorelDrawErrorType.LayerError;
+			}
+			text.Story.Font = fontName;
+			content = text.Story.Text;
+			return CorelDrawErrorType.None;
+		}
+
+		private static aa GetCurrentProcess()
+		{
+			aa application = null;
+			try
+			{
+				if (ProcessManager.GetProcessByName("CorelDRW") != null)
+				{
+					// Class id for the application version this namespace targets. Each namespace
+					// casts the result to its own interop interface.
+					Type type = Marshal.GetTypeFromCLSID(new Guid("1F880002-01A1-470B-A07E-FF9136793812"));
+					application = (aa)Activator.CreateInstance(type);
+				}
+			}
+			catch (Exception ex)
+			{
+				Console.WriteLine(ex.Message);
+			}
+			return application;
+		}
+	}
+}
+
+namespace ixsaRo
+{
+	/// <summary>
+	/// Used by the multi-version dispatcher for paths containing "2020".
+	/// </summary>
+	[ComVisible(false)]
+	public static class CorelDrawManager
+	{
+		public static bool IsRunning()
+		{
+			bool result;
+			try
+			{
+				result = (GetCurrentProcess() != null);
+			}
+			catch (Exception)
+			{
+				result = false;
+			}
+			return result;
+		}
+
+		public static CorelDrawErrorType SetSelectionFont(string fontName, out string content)
+		{
+			content = "";
+			an currentProcess = GetCurrentProcess();
+			if (currentProcess == null)
+			{
+				return CorelDrawErrorType.NoRunning;
+			}
+			Corel.Interop.VGCore.ax activeShape = currentProcess.ActiveShape;
+			if (activeShape == null || activeShape.Type != Corel.Interop.VGCore.ba.cdrTextShape)
+			{
+				return CorelDrawErrorType.LayerError;
+			}
+			Corel.Interop.VGCore.ay text = activeShape.Text;
+			if (text == null)
+			{
+				return CorelDrawErrorType.LayerError;
+			}
+			text.Story.Font = fontName;
+			content = text.Story.Text;
+			return CorelDrawErrorType.None;
+		}
+
+		private static an GetCurrentProcess()
+		{
+			an application = null;
+			try
+			{
+				if (ProcessManager.GetProcessByName("CorelDRW") != null)
+				{
+					Type type = Marshal.GetTypeFromCLSID(new Guid("F3150002-2C6D-4630-B100-8F6EE502AF96"));
+					application = (an)Activator.CreateInstance(type);
+				}
+			}
+			catch (Exception ex)
+			{
+				Console.WriteLine(ex.Message);
+			}
+			return application;
+		}
+	}
+}
+
+namespace aldeRio
+{
+	/// <summary>
+	/// Used by the multi-version dispatcher for paths containing "x7" in any letter case.
+	/// </summary>
+	[ComVisible(false)]
+	public static class CorelDrawManager
+	{
+		public static void Test()
+		{
+			try
+			{
+				Type type = Marshal.GetTypeFromCLSID(new Guid("2FBA0002-B5E2-C3B0-412E-C843C16BAFDB"));
+				bb applicationClass = (bb)Activator.CreateInstance(type);
+				Corel.Interop.VGCore.bn activeShape = applicationClass.ActiveShape;
+				Console.WriteLine(activeShape);
+				if (activeShape.Type == Corel.Interop.VGCore.bs.cdrTextShape)
+				{
+					Console.WriteLine(activeShape.Text.Story.Font = "汉仪尚巍手书W");
+				}
+			}
+			catch (Exception ex)
+			{
+				Console.WriteLine(ex.Message);
+			}
+		}
+
+		public static bool IsRunning()
+		{
+			bool result;
+			try
+			{
+				result = (GetCurrentProcess() != null);
+			}
+			catch (Exception)
+			{
+				result = false;
+			}
+			return result;
+		}
+
+		public static CorelDrawErrorType SetSelectionFont(string fontName, out string content)
+		{
+			content = "";
+			bb currentProcess = GetCurrentProcess();
+			if (currentProcess == null)
+			{
+				return CorelDrawErrorType.NoRunning;
+			}
+			Corel.Interop.VGCore.bn activeShape = currentProcess.ActiveShape;
+			// Same LayerError rule as the other versions: a missing shape and a non-text shape are
+			// treated alike.
+			if (activeShape == null || activeShape.Type != Corel.Interop.VGCore.bs.cdrTextShape)
+			{
+				return CorelDrawErrorType.LayerError;
+			}
+			Corel.Interop.VGCore.bp text = activeShape.Text;
+			if (text == null)
+			{
+				return CorelDrawErrorType.LayerError;
+			}
+			text.Story.Font = fontName;
+			content = text.Story.Text;
+			return CorelDrawErrorType.None;
+		}
+
+		private static bb GetCurrentProcess()
+		{
+			bb applicationClass = null;
+			try
+			{
+				if (ProcessManager.GetProcessByName("CorelDRW") != null)
+				{
+					Type type = Marshal.GetTypeFromCLSID(new Guid("2FBA0002-B5E2-C3B0-412E-C843C16BAFDB"));
+					applicationClass = (bb)Activator.CreateInstance(type);
+				}
+			}
+			catch (Exception ex)
+			{
+				Console.WriteLine(ex.Message);
+			}
+			return applicationClass;
+		}
+	}
+}
+
+namespace zenteTec
+{
+	/// <summary>
+	/// Used by the multi-version dispatcher for paths containing "x8" in any letter case.
+	/// </summary>
+	[ComVisible(false)]
+	public static class CorelDrawManager
+	{
+		public static void Test()
+		{
+			try
+			{
+				Type type = Marshal.GetTypeFromCLSID(new Guid("4E4E0002-E433-42C9-BE39-58651B76C3C3"));
+				bt application = (bt)Activator.CreateInstance(type);
+				Corel.Interop.VGCore.cg activeShape = application.ActiveShape;
+				Console.WriteLine(activeShape);
+				if (activeShape.Type == Corel.Interop.VGCore.cm.cdrTextShape)
+				{
+					Console.WriteLine(activeShape.Text.Story.Font = "汉仪尚巍手书W");
+				}
+			}
+			catch (Exception ex)
+			{
+				Console.WriteLine(ex.Message);
+			}
+		}
+
+		public static bool IsRunning()
+		{
+			bool result;
+			try
+			{
+				result = (GetCurrentProcess() != null);
+			}
+			catch (Exception)
+			{
+				result = false;
+			}
+			return result;
+		}
+
+		public static CorelDrawErrorType SetSelectionFont(string fontName, out string content)
+		{
+			content = "";
+			bt currentProcess = GetCurrentProcess();
+			if (currentProcess == null)
+			{
+				return CorelDrawErrorType.NoRunning;
+			}
+			Corel.Interop.VGCore.cg activeShape = currentProcess.ActiveShape;
+			if (activeShape == null || activeShape.Type != Corel.Interop.VGCore.cm.cdrTextShape)
+			{
+				return CorelDrawErrorType.LayerError;
+			}
+			Corel.Interop.VGCore.cj text = activeShape.Text;
+			if (text == null)
+			{
+				return CorelDrawErrorType.LayerError;
+			}
+			text.Story.Font = fontName;
+			content = text.Story.Text;
+			return CorelDrawErrorType.None;
+		}
+
+		private static bt GetCurrentProcess()
+		{
+			bt application = null;
+			try
+			{
+				if (ProcessManager.GetProcessByName("CorelDRW") != null)
+				{
+					Type type = Marshal.GetTypeFromCLSID(new Guid("4E4E0002-E433-42C9-BE39-58651B76C3C3"));
+					application = (bt)Activator.CreateInstance(type);
+				}
+			}
+			catch (Exception ex)
+			{
+				Console.WriteLine(ex.Message);
+			}
+			return application;
+		}
+	}
+}
+
+namespace bralaZa
+{
+	/// <summary>
+	/// Used by the multi-version dispatcher for paths containing "2017".
+	/// </summary>
+	[ComVisible(false)]
+	public static class CorelDrawManager
+	{
+		public static void Test()
+		{
+			try
+			{
+				Type type = Marshal.GetTypeFromCLSID(new Guid("504F0002-A0A8-4170-9260-C9E0B3AE5C18"));
+				cn applicationClass = (cn)Activator.CreateInstance(type);
+				Corel.Interop.VGCore.cz activeShape = applicationClass.ActiveShape;
+				Console.WriteLine(activeShape);
+				if (activeShape.Type == Corel.Interop.VGCore.dg.cdrTextShape)
+				{
+					Console.WriteLine(activeShape.Text.Story.Font = "汉仪尚巍手书W");
+				}
+			}
+			catch (Exception ex)
+			{
+				Console.WriteLine(ex.Message);
+			}
+		}
+
+		public static bool IsRunning()
+		{
+			bool result;
+			try
+			{
+				result = (GetCurrentProcess() != null);
+			}
+			catch (Exception)
+			{
+				result = false;
+			}
+			return result;
+		}
+
+		public static CorelDrawErrorType SetSelectionFont(string fontName, out string content)
+		{
+			content = "";
+			cn currentProcess = GetCurrentProcess();
+			if (currentProcess == null)
+			{
+				return CorelDrawErrorType.NoRunning;
+			}
+			Corel.Interop.VGCore.cz activeShape = currentProcess.ActiveShape;
+			if (activeShape == null || activeShape.Type != Corel.Interop.VGCore.dg.cdrTextShape)
+			{
+				return CorelDrawErrorType.LayerError;
+			}
+			Corel.Interop.VGCore.db text = activeShape.Text;
+			if (text == null)
+			{
+				return CorelDrawErrorType.LayerError;
+			}
+			text.Story.Font = fontName;
+			content = text.Story.Text;
+			return CorelDrawErrorType.None;
+		}
+
+		private static cn GetCurrentProcess()
+		{
+			cn applicationClass = null;
+			try
+			{
+				if (ProcessManager.GetProcessByName("CorelDRW") != null)
+				{
+					Type type = Marshal.GetTypeFromCLSID(new Guid("504F0002-A0A8-4170-9260-C9E0B3AE5C18"));
+					applicationClass = (cn)Activator.CreateInstance(type);
+				}
+			}
+			catch (Exception ex)
+			{
+				Console.WriteLine(ex.Message);
+			}
+			return applicationClass;
+		}
+	}
+}
+
+namespace lanteVia
+{
+	/// <summary>
+	/// Used by the multi-version dispatcher for paths containing "2018".
+	/// </summary>
+	[ComVisible(false)]
+	public static class CorelDrawManager
+	{
+		public static void Test()
+		{
+			try
+			{
+				Type type = Marshal.GetTypeFromCLSID(new Guid("F3110002-1771-7086-4DFA-3A9E19087E76"));
+				di applicationClass = (di)Activator.CreateInstance(type);
+				Corel.Interop.VGCore.dy activeShape = applicationClass.ActiveShape;
+				Console.WriteLine(activeShape);
+				if (activeShape.Type == Corel.Interop.VGCore.ed.cdrTextShape)
+				{
+					Console.WriteLine(activeShape.Text.Story.Font = "汉仪尚巍手书W");
+				}
+			}
+			catch (Exception ex)
+			{
+				Console.WriteLine(ex.Message);
+			}
+		}
+
+		public static bool IsRunning()
+		{
+			bool result;
+			try
+			{
+				result = (GetCurrentProcess() != null);
+			}
+			catch (Exception)
+			{
+				result = false;
+			}
+			return result;
+		}
+
+		public static CorelDrawErrorType SetSelectionFont(string fontName, out string content)
+		{
+			content = "";
+			di currentProcess = GetCurrentProcess();
+			if (currentProcess == null)
+			{
+				return CorelDrawErrorType.NoRunning;
+			}
+			Corel.Interop.VGCore.dy activeShape = currentProcess.ActiveShape;
+			if (activeShape == null || activeShape.Type != Corel.Interop.VGCore.ed.cdrTextShape)
+			{
+				return CorelDrawErrorType.LayerError;
+			}
+			Corel.Interop.VGCore.ea text = activeShape.Text;
+			if (text == null)
+			{
+				return CorelDrawErrorType.LayerError;
+			}
+			text.Story.Font = fontName;
+			content = text.Story.Text;
+			return CorelDrawErrorType.None;
+		}
+
+		private static di GetCurrentProcess()
+		{
+			di applicationClass = null;
+			try
+			{
+				if (ProcessManager.GetProcessByName("CorelDRW") != null)
+				{
+					Type type = Marshal.GetTypeFromCLSID(new Guid("F3110002-1771-7086-4DFA-3A9E19087E76"));
+					applicationClass = (di)Activator.CreateInstance(type);
+				}
+			}
+			catch (Exception ex)
+			{
+				Console.WriteLine(ex.Message);
+			}
+			return applicationClass;
+		}
+	}
+}
+
+namespace Corel.Interop.VGCore
+{
+	/// <summary>
+	/// Embedded copy of the library's shape-type enum. Members take values from declaration order,
+	/// so cdrTextShape is 6. Reordering or inserting members would break comparisons against values
+	/// returned by the application.
+	/// </summary>
+	[TypeIdentifier("95E23C91-BC5A-49F3-8CD1-1FC515597048", "Corel.Interop.VGCore.cdrShapeType")]
+	[ComVisible(false)]
+	public enum cdrShapeType
+	{
+		cdrNoShape,
+		cdrRectangleShape,
+		cdrEllipseShape,
+		cdrCurveShape,
+		cdrPolygonShape,
+		cdrBitmapShape,
+		cdrTextShape,
+		cdrGroupShape,
+		cdrSelectionShape,
+		cdrGuidelineShape,
+		cdrBlendGroupShape,
+		cdrExtrudeGroupShape,
+		cdrOLEObjectShape,
+		cdrContourGroupShape,
+		cdrLinearDimensionShape,
+		cdrBevelGroupShape,
+		cdrDropShadowGroupShape,
+		cdr3DObjectShape,
+		cdrArtisticMediaGroupShape,
+		cdrConnectorShape,
+		cdrMeshFillShape,
+		cdrCustomShape,
+		cdrCustomEffectGroupShape,
+		cdrSymbolShape,
+		cdrHTMLFormObjectShape,
+		cdrHTMLActiveObjectShape,
+		cdrPerfectShape,
+		cdrEPSShape
+	}
+
+	/// <summary>
+	/// Carries the same type identifier as cdrShapeType, so it must keep the same member order.
+	/// Only cdrTextShape is compared in the shown code.
+	/// </summary>
+	[TypeIdentifier("95E23C91-BC5A-49F3-8CD1-1FC515597048", "Corel.Interop.VGCore.cdrShapeType")]
+	[ComVisible(false)]
+	public enum am
+	{
+		cdrNoShape,
+		cdrRectangleShape,
+		cdrEllipseShape,
+		cdrCurveShape,
+		cdrPolygonShape,
+		cdrBitmapShape,
+		cdrTextShape,
+		cdrGroupShape,
+		cdrSelectionShape,
+		cdrGuidelineShape,
+		cdrBlendGroupShape,
+		cdrExtrudeGroupShape,
+		cdrOLEObjectShape,
+		cdrContourGroupShape,
+		cdrLinearDimensionShape,
+		cdrBevelGroupShape,
+		cdrDropShadowGroupShape,
+		cdr3DObjectShape,
+		cdrArtisticMediaGroupShape,
+		cdrConnectorShape,
+		cdrMeshFillShape,
+		cdrCustomShape,
+		cdrCustomEffectGroupShape,
+		cdrSymbolShape,
+		cdrHTMLFormObjectShape,
+		cdrHTMLActiveObjectShape,
+		cdrPerfectShape,
+		cdrEPSShape
+	}
+
+	/// <summary>
+	/// Embedded interface that exposes only the members used here. The interface id and dispatch
+	/// ids must match the application's type library or the calls fail at run time.
+	/// </summary>
+	[ComImport]
+	[DefaultMember("Name")]
+	[Guid("B058000B-9AA4-44FD-9547-4F91EB757AC4")]
+	[TypeIdentifier]
+	[ComVisible(false)]
+	public interface at
+	{
+		/// <summary>
+		/// This dispatch id selects the active-shape property. It returns the single shape
+		/// currently active in the editor, which may be null.
+		/// </summary>
+		[DispId(1610743852)]
+		ax ActiveShape
+		{
+			[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+			[DispId(1610743852)]
+			[return: MarshalAs(UnmanagedType.Interface)]
+			get;
+		}
+
+		/// <summary>
+		/// Dispatch id 0 makes Name the default member of the interface.
+		/// </summary>
+		[DispId(0)]
+		string Name
+		{
+			[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+			[DispId(0)]
+			[return: MarshalAs(UnmanagedType.BStr)]
+			get;
+		}
+	}
+
+	/// <summary>
+	/// Same type identifier and member order as cdrShapeType; the values must stay aligned with the
+	/// application's enum.
+	/// </summary>
+	[TypeIdentifier("95E23C91-BC5A-49F3-8CD1-1FC515597048", "Corel.Interop.VGCore.cdrShapeType")]
+	[ComVisible(false)]
+	public enum ba
+	{
+		cdrNoShape,
+		cdrRectangleShape,
+		cdrEllipseShape,
+		cdrCurveShape,
+		cdrPolygonShape,
+		cdrBitmapShape,
+		cdrTextShape,
+		cdrGroupShape,
+		cdrSelectionShape,
+		cdrGuidelineShape,
+		cdrBlendGroupShape,
+		cdrExtrudeGroupShape,
+		cdrOLEObjectShape,
+		cdrContourGroupShape,
+		cdrLinearDimensionShape,
+		cdrBevelGroupShape,
+		cdrDropShadowGroupShape,
+		cdr3DObjectShape,
+		cdrArtisticMediaGroupShape,
+		cdrConnectorShape,
+		cdrMeshFillShape,
+		cdrCustomShape,
+		cdrCustomEffectGroupShape,
+		cdrSymbolShape,
+		cdrHTMLFormObjectShape,
+		cdrHTMLActiveObjectShape,
+		cdrPerfectShape,
+		cdrEPSShape
+	}
+}

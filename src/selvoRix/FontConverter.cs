@@ -1,0 +1,75 @@
+using selvoRix.Entity;
+using System;
+using System.Collections.Generic;
+using System.Text;
+using System.IO;
+using System.Xml;
+using System.Runtime.InteropServices;
+
+namespace selvoRix
+{
+    /// <summary>
+    /// 字库转换
+    /// </summary>
+    [ComVisible(false)]
+    public class FontConverter
+    {
+
+        /// <summary>
+        /// 转换成老式的SVG格式
+        /// </summary>
+        /// <param name="fontFileName">输入字库文件路径</param>
+        /// <param name="svgFileName">转换后的svg文件路径</param>
+        public void Font2Svg(string fontFileName, string svgFileName)
+        {
+            // Builds the old-style SVG font header from the source font's tables. No glyph
+            // outlines are written, only font-face metrics, naming and a missing-glyph
+            // placeholder.
+            FontReader fontReader = new FontReader(fontFileName);
+
+            // Only these tables are requested; every value written below must come from one of
+            // them.
+            var fontTable = fontReader.GetFontTable(new List<string>() { "cmap", "glyf", "head", "loca", "name", "OS/2", "post" });
+            using (StreamWriter numFile = new StreamWriter(svgFileName, false, Encoding.Default))
+            {
+                numFile.WriteLine(@"<?xml version=""1.0"" standalone=""no""?>");
+                numFile.WriteLine(@"<!DOCTYPE svg PUBLIC ""-//W3C//DTD SVG 1.1//EN"" ""http://www.w3.org/Graphics/SVG/1.1/DTD/svg11.dtd"" >");
+                numFile.WriteLine(@"<svg xmlns=""http://www.w3.org/2000/svg"" xmlns:xlink=""http://www.w3.org/1999/xlink"" version=""1.1"">");
+                numFile.WriteLine(@"<metadata>");
+                numFile.WriteLine("Created by Zalvera at {0}", DateTime.Now);
+                // Name records are read by position, 0, 1 and 6, so the font must have at least
+                // seven name records or indexing throws.
+                numFile.WriteLine("{0}", fontTable.NameTable.NameRecords[0].nameString);
+                numFile.WriteLine(@"</metadata>");
+                numFile.WriteLine(@"<defs>");
+                // The advance width and vertical advance both use unitsPerEm, which gives every
+                // glyph a square em box, e.g. 2048 by 2048.
+                numFile.WriteLine(@"<font id=""{0}"" horiz-adv-x=""{1}"" vert-adv-y=""{1}"" >", fontTable.NameTable.NameRecords[6].nameString, fontTable.HeadTable.unitsPerEm);
+                numFile.WriteLine(@"	<font-face");
+                numFile.WriteLine(@"		font-family=""{0}""", fontTable.NameTable.NameRecords[1].nameString);
+                numFile.WriteLine(@"		font-weight=""{0}""", fontTable.Os2Table.usWeightClass);
+                numFile.WriteLine(@"		font-stretch=""normal""");
+                numFile.WriteLine(@"		font-style=""normal""");
+                numFile.WriteLine(@"		units-per-em=""{0}""", fontTable.HeadTable.unitsPerEm);
+                numFile.WriteLine(@"		panose-1=""{0} {1} {2} {3} {4} {5} {6} {7} {8} {9}""", fontTable.Os2Table.panose.bFamilyType, fontTable.Os2Table.panose.bSerifStyle, fontTable.Os2Table.panose.bWeight, fontTable.Os2Table.panose.bProportion, fontTable.Os2Table.panose.bContrast, fontTable.Os2Table.panose.bStrokeVariation, fontTable.Os2Table.panose.bArmStyle, fontTable.Os2Table.panose.bLetterform, fontTable.Os2Table.panose.bMidline, fontTable.Os2Table.panose.bXHeight);
+                numFile.WriteLine(@"		ascent=""{0}""", fontTable.Os2Table.sTypoAscender);
+                numFile.WriteLine(@"		descent=""{0}""", fontTable.Os2Table.sTypoDescender);
+                numFile.WriteLine(@"		bbox=""{0} {1} {2} {3}""", fontTable.HeadTable.xMin, fontTable.HeadTable.yMin, fontTable.HeadTable.xMax, fontTable.HeadTable.yMax);
+                numFile.WriteLine(@"		underline-thickness=""{0}""", fontTable.PostTable.PostHeader.underlineThickness);
+                numFile.WriteLine(@"		underline-position=""{0}""", fontTable.PostTable.PostHeader.underlinePosition);
+                // The range starts at the first segment's start and ends at the end of the
+                // second-to-last segment, because the last segment of a format 4 cmap ends at
+                // 0xFFFF. Only the first cmap subtable is used, and it must have a format 4 body.
+                numFile.WriteLine(@"		unicode-range=""U+{0}-{1}""", fontTable.CmapTable.CmapSubTables[0].Format4.startCount[0].ToString("X"), fontTable.CmapTable.CmapSubTables[0].Format4.endCount[fontTable.CmapTable.CmapSubTables[0].Format4.endCount.Length - 2].ToString("X"));	//不要最后的0xFFFF
+                numFile.WriteLine(@"	/>");
+                numFile.WriteLine(@"	<missing-glyph />");
+                numFile.WriteLine(@"</font>");
+                numFile.WriteLine(@"</defs>");
+                numFile.WriteLine(@"</svg>");
+                // The using block disposes the writer anyway; the explicit Close only flushes
+                // earlier.
+                numFile.Close();
+            }
+        }
+    }
+}

@@ -1,0 +1,133 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Text;
+using System.IO;
+
+namespace syneTia
+{
+    ///<summary>
+    ///文件读写管理器.
+    ///</summary>
+    [ComVisible(false)]
+    public class TxtFileReaderWriter
+    {
+        public static string GetStringFromFile(string fileName, bool compressFile = false, Encoding encoding = null)
+        {
+            if (!File.Exists(fileName))
+            {
+                return "";
+            }
+
+            var content = "";
+            var streamReader = encoding == null ? GetStreamReader(fileName) : new StreamReader(fileName, encoding);
+            if (streamReader != null)
+            {
+                if (compressFile)
+                {
+                    string tempString;
+                    while ((tempString = streamReader.ReadLine()) != null)
+                    {
+                        content += tempString.Trim();
+                    }
+                }
+                else
+                {
+                    content = streamReader.ReadToEnd().Trim();
+                }
+
+                streamReader.Close();
+                streamReader.Dispose();
+            }
+
+            return content;
+        }
+
+        public static Encoding GetTxtEncoding(string filename)
+        {
+            var r = Encoding.Default;
+            var fs = new FileStream(filename, FileMode.Open, FileAccess.Read);
+            var length = fs.Length;
+            if (length <= 0)
+            {
+                fs.Dispose();
+                throw new System.Exception("file length is zero, file encoding cannot be got...");
+            }
+
+            var binaryReader = new BinaryReader(fs);
+            var head = binaryReader.ReadBytes(2);
+            if (head[0] >= 0xef)
+            {
+                if (head[0] == 0xef && head[1] == 0xbb)
+                {
+                    r = Encoding.UTF8;
+                }
+                else if (head[0] == 0xfe && head[1] == 0xff)
+                {
+                    r = Encoding.BigEndianUnicode;
+                }
+                else if (head[0] == 0xff && head[1] == 0xfe)
+                {
+                    r = Encoding.Unicode;
+                }
+                else
+                {
+                    r = Encoding.Default;
+                }
+            }
+
+            binaryReader.Close();
+            binaryReader.Dispose();
+            fs.Close();
+            fs.Dispose();
+            return r;
+        }
+
+        public static StreamReader GetStreamReader(string filename)
+        {
+            StreamReader sr = null;
+            var encoding = GetTxtEncoding(filename);
+            if (encoding.Equals(Encoding.Unicode))
+            {
+                sr = new StreamReader(filename, Encoding.Unicode);
+            }
+            else if (encoding.Equals(Encoding.BigEndianUnicode))
+            {
+                sr = new StreamReader(filename, Encoding.BigEndianUnicode);
+            }
+            else if (encoding.Equals(Encoding.UTF8))
+            {
+                sr = new StreamReader(filename, Encoding.UTF8);
+            }
+            else if (encoding.Equals(Encoding.Default))
+            {
+                sr = new StreamReader(filename, Encoding.Default);
+            }
+
+            return sr;
+        }
+
+        public static bool SaveStringToFile(string fileName, string content, Encoding encoding = null, bool append = false)
+        {
+            try
+            {
+                if (encoding == null && File.Exists(fileName))
+                {
+                    encoding = GetTxtEncoding(fileName);
+                }
+
+                using (var sw = new StreamWriter(fileName, append, encoding ?? Encoding.Default))
+                {
+                    sw.Write(content);
+                    sw.Flush();
+                    sw.Close();
+                }
+
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
+    }
+}
