@@ -305,7 +305,7 @@ namespace aldeRio
 				bb applicationClass = (bb)Activator.CreateInstance(type);
 				Corel.Interop.VGCore.bn activeShape = applicationClass.ActiveShape;
 				Console.WriteLine(activeShape);
-				if (activeShape.Type == Corel.Interop.VGCore.bs.cdrTextShape)
+				if (activeShape.Type == Corel.Interop.VGCore.CdrShapeType.cdrTextShape)
 				{
 					Console.WriteLine(activeShape.Text.Story.Font = "汉仪尚巍手书W");
 				}
@@ -341,7 +341,7 @@ namespace aldeRio
 			Corel.Interop.VGCore.bn activeShape = currentProcess.ActiveShape;
 			// Same LayerError rule as the other versions: a missing shape and a non-text shape are
 			// treated alike.
-			if (activeShape == null || activeShape.Type != Corel.Interop.VGCore.bs.cdrTextShape)
+			if (activeShape == null || activeShape.Type != Corel.Interop.VGCore.CdrShapeType.cdrTextShape)
 			{
 				return CorelDrawErrorType.LayerError;
 			}
@@ -391,7 +391,7 @@ namespace zenteTec
 				bt application = (bt)Activator.CreateInstance(type);
 				Corel.Interop.VGCore.cg activeShape = application.ActiveShape;
 				Console.WriteLine(activeShape);
-				if (activeShape.Type == Corel.Interop.VGCore.cm.cdrTextShape)
+				if (activeShape.Type == Corel.Interop.VGCore.CdrShapeType2.cdrTextShape)
 				{
 					Console.WriteLine(activeShape.Text.Story.Font = "汉仪尚巍手书W");
 				}
@@ -425,7 +425,7 @@ namespace zenteTec
 				return CorelDrawErrorType.NoRunning;
 			}
 			Corel.Interop.VGCore.cg activeShape = currentProcess.ActiveShape;
-			if (activeShape == null || activeShape.Type != Corel.Interop.VGCore.cm.cdrTextShape)
+			if (activeShape == null || activeShape.Type != Corel.Interop.VGCore.CdrShapeType2.cdrTextShape)
 			{
 				return CorelDrawErrorType.LayerError;
 			}
@@ -475,7 +475,7 @@ namespace bralaZa
 				cn applicationClass = (cn)Activator.CreateInstance(type);
 				Corel.Interop.VGCore.cz activeShape = applicationClass.ActiveShape;
 				Console.WriteLine(activeShape);
-				if (activeShape.Type == Corel.Interop.VGCore.dg.cdrTextShape)
+				if (activeShape.Type == Corel.Interop.VGCore.CdrShapeType3.cdrTextShape)
 				{
 					Console.WriteLine(activeShape.Text.Story.Font = "汉仪尚巍手书W");
 				}
@@ -509,7 +509,7 @@ namespace bralaZa
 				return CorelDrawErrorType.NoRunning;
 			}
 			Corel.Interop.VGCore.cz activeShape = currentProcess.ActiveShape;
-			if (activeShape == null || activeShape.Type != Corel.Interop.VGCore.dg.cdrTextShape)
+			if (activeShape == null || activeShape.Type != Corel.Interop.VGCore.CdrShapeType3.cdrTextShape)
 			{
 				return CorelDrawErrorType.LayerError;
 			}
@@ -559,7 +559,7 @@ namespace lanteVia
 				di applicationClass = (di)Activator.CreateInstance(type);
 				Corel.Interop.VGCore.dy activeShape = applicationClass.ActiveShape;
 				Console.WriteLine(activeShape);
-				if (activeShape.Type == Corel.Interop.VGCore.ed.cdrTextShape)
+				if (activeShape.Type == Corel.Interop.VGCore.CdrShapeType4.cdrTextShape)
 				{
 					Console.WriteLine(activeShape.Text.Story.Font = "汉仪尚巍手书W");
 				}
@@ -593,7 +593,7 @@ namespace lanteVia
 				return CorelDrawErrorType.NoRunning;
 			}
 			Corel.Interop.VGCore.dy activeShape = currentProcess.ActiveShape;
-			if (activeShape == null || activeShape.Type != Corel.Interop.VGCore.ed.cdrTextShape)
+			if (activeShape == null || activeShape.Type != Corel.Interop.VGCore.CdrShapeType4.cdrTextShape)
 			{
 				return CorelDrawErrorType.LayerError;
 			}

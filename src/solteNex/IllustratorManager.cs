@@ -157,7 +157,7 @@ namespace solteNex
                 // yields the selected ranges.
                 foreach (TextFrame item in application.ActiveDocument.TextFrames)
                     if (item.Selected)
-                        foreach (TextRange selection in item.TextSelection)
+                        foreach (TextRange selection in (System.Collections.IEnumerable)item.TextSelection)
                         {
                             selection.CharacterAttributes.TextFont = textFont;
                             content += selection.Contents;

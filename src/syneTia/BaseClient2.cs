@@ -114,7 +114,7 @@ namespace syneTia
         /// values instead of failing.
         /// </summary>
         protected static async Task<T> CallWebApi<T>(HttpClient httpClient, T sender, string apiUrl,
-            string methodName, string appKey, ParamModel paramModel = null)
+            string methodName, string appKey, EsCommonParamModel paramModel = null)
         {
             if (httpClient == null)
                 throw new ArgumentNullException("httpClient");
@@ -127,7 +127,7 @@ namespace syneTia
             if (string.IsNullOrWhiteSpace(appKey))
                 throw new ArgumentNullException("appKey");
             if (paramModel == null)
-                paramModel = new ParamModel();
+                paramModel = new EsCommonParamModel();
             try
             {
                 var response =

@@ -1,0 +1,13 @@
+using System.Runtime.InteropServices;
+
+namespace norriNiaCorelDrawCommonLibrary
+{
+	[ComVisible(false)]
+	public enum CorelDrawErrorType
+	{
+		None,
+		NoRunning,
+		LayerError,
+		Version
+	}
+}

@@ -1,0 +1,10 @@
+using System.Runtime.InteropServices;
+
+namespace norriNiaWpsOfficeLibrary {
+    [ComVisible(false)]
+    public enum WpsOfficeErrorType {
+        None,
+        NoRunning,
+        Exception
+    }
+}

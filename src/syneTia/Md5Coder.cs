@@ -1,0 +1,21 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Security.Cryptography;
+using System.Text;
+
+namespace syneTia
+{
+    [ComVisible(false)]
+    public class Md5Coder
+    {
+        public static string Md5(string s)
+        {
+            // Same encoding and format as Sha1Coder: 32 uppercase hex characters.
+            var getBytes = Encoding.Default.GetBytes(s);
+            var getHash = MD5.Create().ComputeHash(getBytes);
+            var getResult = (BitConverter.ToString(getHash)).Replace("-", "");
+
+            return getResult;
+        }
+    }
+}

@@ -1,0 +1,10 @@
+using System.Runtime.InteropServices;
+
+namespace syreRix {
+    [ComVisible(false)]
+    public enum OfficeErrorType {
+        None,
+        NoRunning,
+        Exception
+    }
+}
