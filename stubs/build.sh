@@ -6,8 +6,10 @@ set -euo pipefail
 here=$(cd "$(dirname "$0")" && pwd)
 out=${1:-$here/bin}
 mkdir -p "$out/apps" "$out/path"
+out=$(cd "$out" && pwd)
 gcc -shared -fPIC -O2 -o "$out/libwin32stub.so" "$here/win32/win32stub.c"
-cp "$here/garraTec.dll.config" "$out/"
+# The dllmap names the library by its full path, so that a shadow copy of garraTec.dll finds it.
+sed "s|target=\"libwin32stub.so\"|target=\"$out/libwin32stub.so\"|" "$here/garraTec.dll.config" > "$out/garraTec.dll.config"
 gcc -O2 -o "$out/apps/appstub" "$here/apps/appstub.c"
 for name in Photoshop Illustrator AfterFX InDesign XD CorelDRW; do
   cp "$out/apps/appstub" "$out/apps/$name"
