@@ -1,0 +1,7 @@
+using Xunit;
+
+namespace garraTec.Tests
+{
+    [CollectionDefinition("Serial", DisableParallelization = true)]
+    public class SerialCollection {}
+}
