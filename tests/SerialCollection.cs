@@ -1,0 +1,6 @@
+using Xunit;
+
+namespace garraTec.Tests
+{
+    [CollectionDefinition("Serial", DisableParallelization = true)] public class SerialCollection {}
+}
