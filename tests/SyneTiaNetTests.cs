@@ -128,7 +128,8 @@ namespace garraTec.Tests
         [Fact]
         public void NetBase_PingsLoopbackAndAsksTheConnectionStateOfTheWin32StandIn()
         {
-            // Mono pings by raw socket when run as root (or with CAP_NET_RAW), else by /bin/ping.
+            // Mono pings by raw socket as root (here and in CI, which runs apt-get) or with
+            // CAP_NET_RAW, else by /bin/ping; without either the code gives false.
             Assert.True(NetBase.PingIpOrDomainName("127.0.0.1"));
             // The stand-in reports a connection when a non-loopback interface is up, as here.
             Assert.True(NetBase.IsConnectInternet());
