@@ -12,7 +12,7 @@ gcc -shared -fPIC -O2 -o "$out/libwin32stub.so" "$here/win32/win32stub.c"
 sed "s|target=\"libwin32stub.so\"|target=\"$out/libwin32stub.so\"|" "$here/garraTec.dll.config" > "$out/garraTec.dll.config"
 gcc -O2 -o "$out/apps/appstub" "$here/apps/appstub.c"
 for name in Photoshop Illustrator AfterFX InDesign XD CorelDRW; do
-  cp "$out/apps/appstub" "$out/apps/$name"
+  cp --remove-destination "$out/apps/appstub" "$out/apps/$name"
 done
 cp "$here"/apps/*.js "$out/apps/" 2>/dev/null || true
 cp "$here"/path/* "$out/path/" 2>/dev/null || true
