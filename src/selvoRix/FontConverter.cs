@@ -30,6 +30,7 @@ namespace selvoRix
             // Only these tables are requested; every value written below must come from one of
             // them.
             var fontTable = fontReader.GetFontTable(new List<string>() { "cmap", "glyf", "head", "loca", "name", "OS/2", "post" });
+            fontReader.Dispose();
             using (StreamWriter numFile = new StreamWriter(svgFileName, false, Encoding.Default))
             {
                 numFile.WriteLine(@"<?xml version=""1.0"" standalone=""no""?>");

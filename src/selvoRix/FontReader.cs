@@ -574,7 +574,17 @@ namespace selvoRix
                 fs.Read(glyfTableItemBody.instructions, 0, glyfTableItemBody.instructionLength);
             }
             glyfTableItemBody.flags = new byte[glyfTableItemBody.numberOfPoints];
-            fs.Read(glyfTableItemBody.flags, 0, glyfTableItemBody.numberOfPoints);
+            for (int j = 0; j < glyfTableItemBody.numberOfPoints; j++)
+            {
+                glyfTableItemBody.flags[j] = (byte)fs.ReadByte();
+                // Bit 3 (REPEAT): the next byte counts the further points that take the same flag.
+                if ((glyfTableItemBody.flags[j] & 0x08) != 0)
+                {
+                    var repeat = fs.ReadByte();
+                    for (int k = 0; k < repeat && j + 1 < glyfTableItemBody.numberOfPoints; k++, j++)
+                        glyfTableItemBody.flags[j + 1] = glyfTableItemBody.flags[j];
+                }
+            }
             glyfTableItemBody.xCoordinates = new short[glyfTableItemBody.numberOfPoints];
             for (int j = 0; j < glyfTableItemBody.numberOfPoints; j++)
             {
@@ -693,6 +703,19 @@ namespace selvoRix
                     fs.Read(buffer, 0, 4);
                     int tempOffset = (int)BitConverter.ToUInt32(buffer.Reverse().ToArray(), 0);
                     locaTable.Add(new LocaTableItem { offset = tempOffset });
+                    if (i > 0)
+                        locaTable[i - 1].length = locaTable[i].offset - locaTable[i - 1].offset;
+                }
+                locaTable.Last().length = (int)tableDirectoryItem.length - (int)locaTable.Last().offset;
+            }
+            else
+            {
+                // Short format: 16-bit entries holding the offset divided by 2.
+                byte[] buffer = new byte[2];
+                for (int i = 0; i < maxpTable.numGlyphs; i++)
+                {
+                    fs.Read(buffer, 0, 2);
+                    locaTable.Add(new LocaTableItem { offset = BitConverter.ToUInt16(buffer.Reverse().ToArray(), 0) * 2 });
                     if (i > 0)
                         locaTable[i - 1].length = locaTable[i].offset - locaTable[i - 1].offset;
                 }

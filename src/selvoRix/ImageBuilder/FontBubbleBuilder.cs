@@ -32,7 +32,7 @@ namespace selvoRix.ImageBuilder
             Font textFont = null;
             try
             {
-                textFont = FontLoader.GetFontByFile(param.FontFileName, param.EmSize, GraphicsUnit.Point);
+                textFont = FontLoader.GetFontByFile(param.FontFileName, param.EmSize, GraphicsUnit.Point) ?? new Font("宋体", param.EmSize);
             }
             catch (Exception)
             {

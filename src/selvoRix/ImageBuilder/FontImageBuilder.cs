@@ -396,7 +396,7 @@ namespace selvoRix.ImageBuilder
             Font fontL = null;
             try
             {
-                fontL = FontLoader.GetFontByFile(param.FontFileName, param.EmSizeL, GraphicsUnit.Pixel);
+                fontL = FontLoader.GetFontByFile(param.FontFileName, param.EmSizeL, GraphicsUnit.Pixel) ?? new Font("宋体", param.EmSizeL, GraphicsUnit.Pixel);
             }
             catch (Exception ex)
             {
@@ -405,7 +405,7 @@ namespace selvoRix.ImageBuilder
             Font fontM = null;
             try
             {
-                fontM = FontLoader.GetFontByFile(param.FontFileName, param.EmSizeM, GraphicsUnit.Pixel);
+                fontM = FontLoader.GetFontByFile(param.FontFileName, param.EmSizeM, GraphicsUnit.Pixel) ?? new Font("宋体", param.EmSizeM, GraphicsUnit.Pixel);
             }
             catch (Exception ex)
             {
@@ -414,7 +414,7 @@ namespace selvoRix.ImageBuilder
             Font fontS = null;
             try
             {
-                fontS = FontLoader.GetFontByFile(param.FontFileName, param.EmSizeS, GraphicsUnit.Pixel);
+                fontS = FontLoader.GetFontByFile(param.FontFileName, param.EmSizeS, GraphicsUnit.Pixel) ?? new Font("宋体", param.EmSizeS, GraphicsUnit.Pixel);
             }
             catch (Exception ex)
             {
@@ -476,7 +476,7 @@ namespace selvoRix.ImageBuilder
             Font fontL = null;
             try
             {
-                fontL = FontLoader.GetFontByFile(param.FontFileNameL, param.EmSizeL, GraphicsUnit.Point);
+                fontL = FontLoader.GetFontByFile(param.FontFileNameL, param.EmSizeL, GraphicsUnit.Point) ?? new Font("宋体", param.EmSizeL, GraphicsUnit.Point);
             }
             catch (Exception ex)
             {
@@ -486,7 +486,7 @@ namespace selvoRix.ImageBuilder
             Font fontS = null;
             try
             {
-                fontS = FontLoader.GetFontByFile(param.FontFileNameS, param.EmSizeS, GraphicsUnit.Point);
+                fontS = FontLoader.GetFontByFile(param.FontFileNameS, param.EmSizeS, GraphicsUnit.Point) ?? new Font("宋体", param.EmSizeS, GraphicsUnit.Point);
             }
             catch (Exception ex)
             {

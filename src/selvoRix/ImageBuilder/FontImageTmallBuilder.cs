@@ -23,7 +23,7 @@ namespace selvoRix.ImageBuilder
             Font font1L = null;
             try
             {
-                font1L = FontLoader.GetFontByFile(param.FontFileName, param.EmSize1L, GraphicsUnit.Pixel);
+                font1L = FontLoader.GetFontByFile(param.FontFileName, param.EmSize1L, GraphicsUnit.Pixel) ?? new Font("宋体", param.EmSize1L, GraphicsUnit.Pixel);
             }
             catch (Exception ex)
             {
@@ -33,7 +33,7 @@ namespace selvoRix.ImageBuilder
             Font font1S = null;
             try
             {
-                font1S = FontLoader.GetFontByFile(param.FontFileName, param.EmSize1S, GraphicsUnit.Pixel);
+                font1S = FontLoader.GetFontByFile(param.FontFileName, param.EmSize1S, GraphicsUnit.Pixel) ?? new Font("宋体", param.EmSize1S, GraphicsUnit.Pixel);
             }
             catch (Exception ex)
             {
@@ -43,7 +43,7 @@ namespace selvoRix.ImageBuilder
             Font font2 = null;
             try
             {
-                font2 = FontLoader.GetFontByFile(param.FontFileName, param.EmSize2, GraphicsUnit.Pixel);
+                font2 = FontLoader.GetFontByFile(param.FontFileName, param.EmSize2, GraphicsUnit.Pixel) ?? new Font("宋体", param.EmSize2, GraphicsUnit.Pixel);
             }
             catch (Exception ex)
             {
@@ -53,7 +53,7 @@ namespace selvoRix.ImageBuilder
             Font font3 = null;
             try
             {
-                font3 = FontLoader.GetFontByFile(param.FontFileName, param.EmSize3, GraphicsUnit.Pixel);
+                font3 = FontLoader.GetFontByFile(param.FontFileName, param.EmSize3, GraphicsUnit.Pixel) ?? new Font("宋体", param.EmSize3, GraphicsUnit.Pixel);
             }
             catch (Exception ex)
             {
