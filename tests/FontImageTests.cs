@@ -62,12 +62,13 @@ namespace garraTec.Tests
         [Fact]
         public void BuildFontImage_WritesThePngBesideTheFont()
         {
-            var font = Path.Combine(_folder, "fonts", "serif.ttf");
-            File.Copy(FontReaderTests.DejaVuSerif, font);
-            _builder.BuildFontImage(font, 400, 100, Color.White, Color.Blue, 192);
+            // A font that loads cannot be drawn under libgdiplus (see README) and measuring with it
+            // reads freed memory there, so the file here is one that does not load: the notice is
+            // drawn instead of the sample lines, on the same canvas.
+            _builder.BuildFontImage(_notAFont, 400, 100, Color.White, Color.Blue, 192);
             // The code joins the folder and the name with a backslash; the native PNG writer takes
             // that as part of the file name.
-            var png = Path.GetDirectoryName(font) + "\\serif.png";
+            var png = Path.GetDirectoryName(_notAFont) + "\\notafont.png";
             var dpi = ScreenDpi();
             AssertImage(png, (int)(400 * 192 / dpi), (int)(100 * 192 / dpi), ImageFormat.Png);
             using (var image = new Bitmap(png)) Assert.True(HasInk(image));
