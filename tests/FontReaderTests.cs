@@ -104,9 +104,11 @@ namespace garraTec.Tests
         public void Font2Svg_WritesTheHeaderFromTheFontTables()
         {
             var svg = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".svg");
+            var font = Path.ChangeExtension(svg, ".ttf");
+            File.Copy(DejaVuSerifBold, font);
             try
             {
-                new selvoRix.FontConverter().Font2Svg(DejaVuSerifBold, svg);
+                new selvoRix.FontConverter().Font2Svg(font, svg);
                 var text = File.ReadAllText(svg);
                 Assert.Contains("Copyright (c) 2003 by Bitstream", text);
                 foreach (var part in new[] { "<font id=\"DejaVuSerif-Bold\" horiz-adv-x=\"2048\"", "font-family=\"DejaVu Serif\"",
@@ -115,11 +117,12 @@ namespace garraTec.Tests
                     "unicode-range=\"U+0-FFFD\"" })
                     Assert.Contains(part, text);
                 // The font file is closed again: it can be opened without sharing.
-                File.Open(DejaVuSerifBold, FileMode.Open, FileAccess.Read, FileShare.None).Dispose();
+                File.Open(font, FileMode.Open, FileAccess.Read, FileShare.None).Dispose();
             }
             finally
             {
                 File.Delete(svg);
+                File.Delete(font);
             }
         }
 
