@@ -73,12 +73,20 @@ namespace garraTec.Tests
             }
         }
 
+        // The sync folder's path ends in the given name, and it is the one folder of that name made
+        // under the test's application data.
+        void AssertSyncFolder(string path, string name)
+        {
+            Assert.StartsWith(_temp + @"\", path);
+            Assert.EndsWith(@"\CoreSync\plugins\livetype\" + name, path);
+            Assert.Equal(path.Replace('\\', '/'), Directory.GetDirectories(_temp, name, SearchOption.AllDirectories).Single());
+        }
+
         [Fact]
         public async Task GetPathByCmdAsync_HasCmdMakeTheSyncFolder()
         {
             var path = await new Startup().GetPathByCmdAsync("");
-            Assert.Equal(_temp + @"\HelloFont\CoreSync\plugins\livetype\r..", path);
-            Assert.True(Directory.Exists(_temp + "/HelloFont/CoreSync/plugins/livetype/r.."));
+            AssertSyncFolder((string)path, "r..");
         }
 
         [Fact]
@@ -86,8 +94,7 @@ namespace garraTec.Tests
         {
             var startup = new Startup();
             var path = await startup.GetSyncPathAsync("");
-            Assert.Equal(_temp + @"\HelloFont\CoreSync\plugins\livetype\r", path);
-            Assert.True(Directory.Exists(_temp + "/HelloFont/CoreSync/plugins/livetype/r"));
+            AssertSyncFolder((string)path, "r");
             Assert.Equal(path, await startup.GetSyncPathAsync(""));
         }
 

@@ -15,7 +15,7 @@ namespace syneTia
         {
             get
             {
-                var path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "HelloFont") + Path.DirectorySeparatorChar;
+                var path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "garraTec") + Path.DirectorySeparatorChar;
                 Directory.CreateDirectory(path);
                 return path;
             }
