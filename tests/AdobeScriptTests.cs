@@ -11,7 +11,8 @@ namespace garraTec.Tests
 {
     /// <summary>
     /// ApplyFont's script paths against the application stand-ins (stubs/apps), each started on a
-    /// document kept in a temp folder named by GARRATEC_STANDIN_DOCS.
+    /// document kept in a temp folder named by GARRATEC_STANDIN_DOCS. The application data folder,
+    /// where the scripts are written, holds a space, as a Windows user profile often does.
     /// </summary>
     [Collection("Serial")]
     public class AdobeScriptTests : IDisposable
@@ -19,12 +20,14 @@ namespace garraTec.Tests
         static readonly string Bin = AppDomain.CurrentDomain.BaseDirectory;
         readonly string docs = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
         readonly string path = Environment.GetEnvironmentVariable("PATH");
+        readonly string config = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
         readonly List<Process> apps = new List<Process>();
 
         public AdobeScriptTests()
         {
             Environment.SetEnvironmentVariable("GARRATEC_STANDIN_DOCS", docs);
             Environment.SetEnvironmentVariable("PATH", Path.Combine(Bin, "path") + ":" + path);
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(docs, "my profile"));
         }
 
         public void Dispose()
@@ -36,6 +39,7 @@ namespace garraTec.Tests
             }
             Environment.SetEnvironmentVariable("GARRATEC_STANDIN_DOCS", null);
             Environment.SetEnvironmentVariable("PATH", path);
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", config);
             Directory.Delete(docs, true);
         }
 

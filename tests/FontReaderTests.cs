@@ -127,6 +127,24 @@ namespace garraTec.Tests
         }
 
         [Fact]
+        public void Font2Svg_TakesTheRangeFromTheFirstFormat4Subtable()
+        {
+            // The font's first cmap subtable is Macintosh format 0; its second, Windows, is format 4.
+            var svg = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".svg");
+            try
+            {
+                new selvoRix.FontConverter().Font2Svg(ArphicSungti, svg);
+                var text = File.ReadAllText(svg);
+                Assert.Contains("unicode-range=\"U+9-FFE5\"", text);
+                Assert.EndsWith("</svg>" + Environment.NewLine, text);
+            }
+            finally
+            {
+                File.Delete(svg);
+            }
+        }
+
+        [Fact]
         public void FontLoader_LoadsFromAFileBytesAndAPinnedBuffer()
         {
             var bytes = File.ReadAllBytes(DejaVuSerif);

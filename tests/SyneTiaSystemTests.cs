@@ -73,6 +73,15 @@ namespace garraTec.Tests
         }
 
         [Fact]
+        public async Task CmdExecuter_RunCmdScriptAsyncHandsNullWhenTheProgramDoesNotStart()
+        {
+            var output = new TaskCompletionSource<StreamReader>();
+            CmdExecuter.RunCmdScriptAsync("/no/such/program", "", reader => output.SetResult(reader));
+            Assert.Same(output.Task, await Task.WhenAny(output.Task, Task.Delay(10000)));
+            Assert.Null(output.Task.Result);
+        }
+
+        [Fact]
         public void Processor_IsRunningIsFalseWhileTheMutexIsHeld()
         {
             var name = "u11" + Guid.NewGuid().ToString("N");

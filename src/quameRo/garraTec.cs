@@ -94,8 +94,8 @@ namespace quameRo
 			string processExecutablePath = ProcessManager.GetProcessExecutablePath("CorelDRW");
 			// The checks run in this order and the first match wins, so a path that contains both
 			// "2020" and "2019" is handled by the 2020 branch. Year markers are compared as
-			// written, while the x8 and x7 markers are lower-cased first, so "X8" and "x8" both
-			// match.
+			// written, while the x7 and x8 markers are lower-cased first, so "X8" and "x8" both
+			// match; x7 goes before x8, as "(x86)" in a 32-bit X7's path holds "x8".
 			if (processExecutablePath.Contains("2020"))
 			{
 				return ixsaRo.CorelDrawManager.SetSelectionFont(fontName, out content);
@@ -112,13 +112,13 @@ namespace quameRo
 			{
 				return bralaZa.CorelDrawManager.SetSelectionFont(fontName, out content);
 			}
-			if (processExecutablePath.ToLower().Contains("x8"))
-			{
-				return zenteTec.CorelDrawManager.SetSelectionFont(fontName, out content);
-			}
 			if (processExecutablePath.ToLower().Contains("x7"))
 			{
 				return aldeRio.CorelDrawManager.SetSelectionFont(fontName, out content);
+			}
+			if (processExecutablePath.ToLower().Contains("x8"))
+			{
+				return zenteTec.CorelDrawManager.SetSelectionFont(fontName, out content);
 			}
 			// Reached when the executable path matches none of the known markers. The caller gets
 			// Version and content stays "".

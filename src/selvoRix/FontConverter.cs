@@ -60,8 +60,9 @@ namespace selvoRix
                 numFile.WriteLine(@"		underline-position=""{0}""", fontTable.PostTable.PostHeader.underlinePosition);
                 // The range starts at the first segment's start and ends at the end of the
                 // second-to-last segment, because the last segment of a format 4 cmap ends at
-                // 0xFFFF. Only the first cmap subtable is used, and it must have a format 4 body.
-                numFile.WriteLine(@"		unicode-range=""U+{0}-{1}""", fontTable.CmapTable.CmapSubTables[0].Format4.startCount[0].ToString("X"), fontTable.CmapTable.CmapSubTables[0].Format4.endCount[fontTable.CmapTable.CmapSubTables[0].Format4.endCount.Length - 2].ToString("X"));	//不要最后的0xFFFF
+                // 0xFFFF. It is read from the first cmap subtable that has a format 4 body.
+                var format4 = fontTable.CmapTable.CmapSubTables.Find(subTable => subTable.Format4 != null).Format4;
+                numFile.WriteLine(@"		unicode-range=""U+{0}-{1}""", format4.startCount[0].ToString("X"), format4.endCount[format4.endCount.Length - 2].ToString("X"));	//不要最后的0xFFFF
                 numFile.WriteLine(@"	/>");
                 numFile.WriteLine(@"	<missing-glyph />");
                 numFile.WriteLine(@"</font>");

@@ -246,7 +246,7 @@ namespace solteNex
 
             TxtFileReaderWriter.SaveStringToFile(jsxPath, script.ToString(), Encoding.UTF8, false);
 
-            using (var sr = CmdExecuter.RunCmdScript(exePath, jsxPath))
+            using (var sr = CmdExecuter.RunCmdScript(exePath, "\"" + jsxPath + "\""))
             {
                 Console.WriteLine(sr.ReadToEnd());
                 sr.Close();
@@ -394,7 +394,7 @@ namespace solteNex
                 var info = new System.Diagnostics.ProcessStartInfo()
                 {
                     FileName = "wscript.exe",
-                    Arguments = vbsPath
+                    Arguments = "\"" + vbsPath + "\""
                 };
 
                 // wscript runs on its own and is not awaited. Deleting the files after 500 ms

@@ -172,7 +172,7 @@ namespace solteNex
 
             TxtFileReaderWriter.SaveStringToFile(jsxPath, script.ToString(), Encoding.UTF8, false);
 
-            using (var sr = CmdExecuter.RunCmdScript(exePath, jsxPath))
+            using (var sr = CmdExecuter.RunCmdScript(exePath, "\"" + jsxPath + "\""))
             {
                 Console.WriteLine(sr.ReadToEnd());
                 sr.Close();
@@ -261,7 +261,7 @@ namespace solteNex
 
                 TxtFileReaderWriter.SaveStringToFile(jsxPath, script.ToString(), Encoding.UTF8, false);
 
-                using (var sr = CmdExecuter.RunCmdScript(exePath, jsxPath))
+                using (var sr = CmdExecuter.RunCmdScript(exePath, "\"" + jsxPath + "\""))
                 {
                     Console.WriteLine(sr.ReadToEnd());
                     sr.Close();

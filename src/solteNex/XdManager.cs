@@ -41,7 +41,7 @@ namespace solteNex
             sb.Append("selection.items = allCopies;}");
             TxtFileReaderWriter.SaveStringToFile(jsxPath, sb.ToString(), Encoding.UTF8, false);
 
-            using (var sr = CmdExecuter.RunCmdScript(exePath, jsxPath))
+            using (var sr = CmdExecuter.RunCmdScript(exePath, "\"" + jsxPath + "\""))
             {
                 Console.WriteLine(sr.ReadToEnd());
                 sr.Close();

@@ -149,7 +149,7 @@ namespace syneTia
 
             backWorker.RunWorkerCompleted += (work, ee) =>
             {
-                if (ee.Result == null || ee.Result.GetType() != typeof(StreamReader))
+                if (ee.Error != null || ee.Result == null || ee.Result.GetType() != typeof(StreamReader))
                 {
                     handler?.Invoke(null);
                 }
