@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Security.Cryptography;
@@ -43,6 +44,12 @@ namespace garraTec.Tests
             Assert.True(TxtFileReaderWriter.SaveStringToFile(file, " 字体 \n", Encoding.Unicode));
             Assert.Equal("字体", TxtFileReaderWriter.GetStringFromFile(file));
             Assert.Equal("", TxtFileReaderWriter.GetStringFromFile(P("missing.txt")));
+
+            // An empty file has no encoding to detect: it reads as "", and saving into it writes.
+            File.WriteAllText(file, "");
+            Assert.Equal("", TxtFileReaderWriter.GetStringFromFile(file));
+            Assert.True(TxtFileReaderWriter.SaveStringToFile(file, "x"));
+            Assert.Equal("x", File.ReadAllText(file));
         }
 
         [Theory]
@@ -180,6 +187,22 @@ namespace garraTec.Tests
         }
 
         [Fact]
+        public void FileCompression_DecompressKeepsEntriesInItsTargetAndMakesTheirFolders()
+        {
+            var zip = P("in.zip");
+            using (var output = new ZipOutputStream(File.Create(zip)))
+                foreach (var name in new[] { "../evil.txt", "sub/c.txt" })
+                {
+                    output.PutNextEntry(new ZipEntry(name));
+                    output.Write(new byte[] { 99 }, 0, 1);
+                }
+
+            FileCompression.Decompress(zip, P("x"));
+            Assert.False(File.Exists(P("evil.txt")));
+            Assert.Equal("c", File.ReadAllText(P("x", "sub", "c.txt")));
+        }
+
+        [Fact]
         public void MyCompresser_StoresFilesAtTheRoot_SkippingBlankAndMissingNames()
         {
             Directory.CreateDirectory(P("sub"));
@@ -211,6 +234,9 @@ namespace garraTec.Tests
             var stream = DataTypeConverter.Base64String2Stream("AQID");
             Assert.Equal(new byte[] { 1, 2, 3 }, DataTypeConverter.Stream2Bytes(stream));
             Assert.Equal(0, stream.Position);
+            var written = new MemoryStream();
+            written.Write(new byte[] { 4, 5 }, 0, 2);
+            Assert.Equal(new byte[] { 4, 5 }, DataTypeConverter.Stream2Bytes(written));
             Assert.Equal("", DataTypeConverter.Stream2File(stream, P("copy.bin")));
             Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(P("copy.bin")));
 
@@ -224,6 +250,17 @@ namespace garraTec.Tests
             Assert.Throws<ArgumentNullException>(() => DataTypeConverter.File2Bytes(P("missing")));
             Assert.Throws<ArgumentNullException>(() => DataTypeConverter.Bytes2File(new byte[0], P("e.bin")));
             Assert.False(DataTypeConverter.Bytes2File(new byte[] { 1 }, "nofolder.bin"));
+            var bare = Guid.NewGuid().ToString("N") + ".bin";
+            File.WriteAllText(bare, "kept");
+            try
+            {
+                Assert.False(DataTypeConverter.Bytes2File(new byte[] { 1 }, bare));
+                Assert.Equal("kept", File.ReadAllText(bare));
+            }
+            finally
+            {
+                File.Delete(bare);
+            }
             Assert.Null(DataTypeConverter.File2MemoryStream(P("missing")));
             Assert.Equal("", DataTypeConverter.Stream2String(null));
             Assert.Equal("", DataTypeConverter.Stream2String(new MemoryStream(), Encoding.UTF8));
@@ -325,6 +362,29 @@ namespace garraTec.Tests
                 SqlBuilder.BuildSingleObjInsert(o, "T"));
             Assert.Equal("UPDATE Sample SET [Count]=3,[Name]='O''Neil',[On]=1 WHERE [Count]=1",
                 SqlBuilder.BuildSingleObjUpdate(o, new[] { "Count", "Name", "On", "Nope" }, " WHERE [Count]=1"));
+        }
+
+        [Fact]
+        public void SqlBuilder_WritesNumbersAlikeInEveryCulture_NullAsNull_DatesQuoted_BoolsAsBits()
+        {
+            var culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                var date = new DateTime(2020, 1, 2);
+                Assert.Equal("INSERT INTO T(Size,Widths) VALUES(1.5,'1.5,2')",
+                    SqlBuilder.BuildSingleObjInsert(new { Size = 1.5f, Widths = new List<float> { 1.5f, 2 } }, new[] { "Size", "Widths" }, "T"));
+                Assert.Equal("INSERT INTO T(Size) VALUES(1.5)", SqlBuilder.BuildSingleObjInsert(new { Size = 1.5f }, "T"));
+                Assert.Equal("UPDATE T SET [Size]=1.5", SqlBuilder.BuildSingleObjUpdate(new { Size = 1.5f }, new[] { "Size" }, "", "T"));
+                Assert.Equal("INSERT INTO T(a,b,c,d)" + Environment.NewLine + $"SELECT 1.5,NULL,'{date}',1",
+                    SqlBuilder.BuildMultiInsert("T", new[] { "a", "b", "c", "d" }, new List<object[]> { new object[] { 1.5, null, date, true } }));
+                Assert.Equal($"UPDATE T\r\nSET v = CASE k\r\nWHEN 1 THEN NULL\r\nWHEN 2 THEN '{date}'\r\nWHEN 3 THEN 0\r\nWHEN 4 THEN 2.5\r\nEND\r\n".Replace("\r\n", Environment.NewLine),
+                    SqlBuilder.BuildMultiUpdate("T", "v", "k", new Dictionary<object, object> { { 1, null }, { 2, date }, { 3, false }, { 4, 2.5f } }, null));
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
         }
 
         [Fact]

@@ -18,6 +18,8 @@ namespace garraTec.Tests
         public string Added { get; set; }
         public float Size { get; set; }
         public bool Embedded { get; set; }
+        public int? Rank { get; set; }
+        public DateTime? Seen { get; set; }
         [Description("标题")] public string Title { get; set; }
     }
 
@@ -32,7 +34,7 @@ namespace garraTec.Tests
 
     public class FontRow { public int Id { get; set; } public string Title { get; set; } public string Extra { get; set; } }
 
-    public class FontCard { public int Id { get; set; } public string Title { get; set; } public string Kind => "card"; }
+    public class FontCard { public int Id { get; set; } public string Title { get; set; } public string Kind => "card"; public string Note { get; set; } }
 
     // U8: entities.
     public class SyneTiaEntityTests
@@ -153,6 +155,33 @@ namespace garraTec.Tests
         }
 
         [Fact]
+        public void WriteValue_NullablePropertiesAndFloatListsInAnyCulture()
+        {
+            var table = new DataTable();
+            foreach (var column in new[] { "Rank", "Seen", "Widths" })
+                table.Columns.Add(column, typeof(object));
+            var seen = new DateTime(2021, 5, 6);
+            table.Rows.Add(3, seen, "1.5,2");
+            var entity = new FontEntity();
+            var culture = System.Globalization.CultureInfo.CurrentCulture;
+            System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                using (var reader = table.CreateDataReader())
+                {
+                    reader.Read();
+                    entity.WriteValue(reader);
+                }
+            }
+            finally
+            {
+                System.Globalization.CultureInfo.CurrentCulture = culture;
+            }
+            Assert.Equal((3, seen), (entity.Rank, entity.Seen));
+            Assert.Equal(new[] { 1.5f, 2f }, entity.Widths);
+        }
+
+        [Fact]
         public void PropertyDictionaryAndPropertyValues()
         {
             var entity = new FontEntity();
@@ -177,7 +206,8 @@ namespace garraTec.Tests
         public void TransExpV2_CopiesWritableProperties()
         {
             var card = TransExpV2<FontRow, FontCard>.Trans(new FontRow { Id = 4, Title = "t", Extra = "e" });
-            Assert.Equal((4, "t", "card"), (card.Id, card.Title, card.Kind));
+            // Note is writable here and missing from FontRow: it stays unset.
+            Assert.Equal((4, "t", "card", null), (card.Id, card.Title, card.Kind, card.Note));
         }
     }
 }

@@ -61,6 +61,12 @@ namespace garraTec.Tests
             Assert.Equal("one\n", CmdExecuter.RunCmd("/bin/sh", "-c \"echo one; echo err >&2\""));
             using (var reader = CmdExecuter.RunCmdScript("/bin/sh", "-c \"echo two; echo err >&2\""))
                 Assert.Equal("two\n", reader.ReadToEnd());
+
+            // More output and error output than a pipe holds.
+            const string much = "-c \"yes a | head -c 200000; yes b | head -c 200000 >&2\"";
+            var run = Task.Run(() => CmdExecuter.RunCmd("/bin/sh", much).Length + CmdExecuter.RunCmdScript("/bin/sh", much).ReadToEnd().Length);
+            Assert.True(run.Wait(20000));
+            Assert.Equal(400000, run.Result);
         }
 
         [Fact]
@@ -82,14 +88,15 @@ namespace garraTec.Tests
         }
 
         [Fact]
-        public void Processor_IsRunningIsFalseWhileTheMutexIsHeld()
+        public void Processor_IsRunningOnceTheNameIsHeld()
         {
             var name = "u11" + Guid.NewGuid().ToString("N");
             var processor = new Processor();
+            Assert.False(processor.IsRunning(name));
             Assert.True(processor.IsRunning(name));
-            using (new Mutex(false, name))
-                Assert.False(processor.IsRunning(name));
-            Assert.True(processor.IsRunning(name));
+            var other = "u11" + Guid.NewGuid().ToString("N");
+            using (new Mutex(false, other))
+                Assert.True(processor.IsRunning(other));
         }
 
         [Fact]
@@ -122,6 +129,8 @@ namespace garraTec.Tests
             CookieReaderWriter.WriteCookie(context.Response, "theme", "dark");
             CookieReaderWriter.WriteCookie(context.Response, "theme", "light", 3);
             Assert.Equal("light", CookieReaderWriter.ReadCookie(context.Response, "theme"));
+            Assert.Null(CookieReaderWriter.ReadCookie(context.Response, "none"));
+            Assert.DoesNotContain("none", context.Response.Cookies.AllKeys);
             Assert.InRange(context.Response.Cookies["theme"].Expires, DateTime.Now.AddDays(3).AddMinutes(-1), DateTime.Now.AddDays(3));
 
             context.Request.Cookies.Add(new HttpCookie("user", "u1"));
@@ -155,6 +164,20 @@ namespace garraTec.Tests
             Assert.Matches(@"^\d{13}$", stamp);
             Assert.InRange(Environ.LongTimeStamp2DateTime(stamp), now.AddSeconds(-1), now.AddSeconds(2));
             Assert.Equal(new DateTime(2023, 11, 14, 22, 13, 20, DateTimeKind.Utc).ToLocalTime(), Environ.LongTimeStamp2DateTime("1700000000", false));
+
+            // A zone whose offset now differs from its 1970 one.
+            var zone = Environment.GetEnvironmentVariable("TZ");
+            Environment.SetEnvironmentVariable("TZ", "Asia/Singapore");
+            TimeZoneInfo.ClearCachedData();
+            try
+            {
+                Assert.InRange(long.Parse(Environ.LongTimeStamp) - DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), -2000, 0);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("TZ", zone);
+                TimeZoneInfo.ClearCachedData();
+            }
         }
 
         [Fact]

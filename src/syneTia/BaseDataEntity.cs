@@ -329,7 +329,7 @@ namespace syneTia
                     {
                         propertyInfo.SetValue(this, Convert.ToSingle(dataReader.GetValue(i)), null);
                     }
-                    else if (propertyInfo.PropertyType.IsGenericType)
+                    else if (propertyInfo.PropertyType.IsGenericType && Nullable.GetUnderlyingType(propertyInfo.PropertyType) == null)
                     {
                         if (propertyInfo.PropertyType == typeof(List<string>))
                         {
@@ -352,7 +352,7 @@ namespace syneTia
                             var tempString = dataReader.GetValue(i).ToString();
                             propertyInfo.SetValue(this, string.IsNullOrWhiteSpace(tempString) ?
                                 new List<float>() :
-                                tempString.Split(',').ToList().Select(float.Parse).ToList());
+                                tempString.Split(',').ToList().Select(item => float.Parse(item, System.Globalization.CultureInfo.InvariantCulture)).ToList());
                         }
                         else
                         {

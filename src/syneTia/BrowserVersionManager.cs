@@ -42,11 +42,10 @@ namespace syneTia
                 {
                     versionCode = 7000;
                 }
-                using (var key = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Microsoft\Internet Explorer\Main\FeatureControl\FEATURE_BROWSER_EMULATION", true))
+                using (var key = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\Microsoft\Internet Explorer\Main\FeatureControl\FEATURE_BROWSER_EMULATION"))
                 {
                     // The value is named after the executable, so processName must be given
-                    // without ".exe". If the key does not exist, nothing is written, since
-                    // OpenSubKey returns null and the key is not created.
+                    // without ".exe". The key is created when it does not exist yet.
                     key?.SetValue(processName + ".exe", versionCode, RegistryValueKind.DWord);
                     key?.Close();
                 }

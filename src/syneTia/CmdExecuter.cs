@@ -41,7 +41,10 @@ namespace syneTia
                 {
                     if (process != null)
                     {
-                        str = process.StandardOutput;
+                        // 先读完输出与错误输出再等待退出，输出多时程序不会因管道写满而挂起
+                        process.BeginErrorReadLine();
+                        var output = process.StandardOutput;
+                        str = new StreamReader(new MemoryStream(output.CurrentEncoding.GetBytes(output.ReadToEnd())), output.CurrentEncoding);
                         process.WaitForExit();
                         process.Close();
                     }
@@ -82,6 +85,7 @@ namespace syneTia
                 {
                     if (process != null)
                     {
+                        process.BeginErrorReadLine();
                         retStr = process.StandardOutput.ReadToEnd();
                         process.WaitForExit();
                         process.Close();

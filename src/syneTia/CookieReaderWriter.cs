@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Runtime.InteropServices;
 using System.Web;
 
@@ -56,7 +57,8 @@ namespace syneTia
         /// <returns></returns>
         public static string ReadCookie(HttpResponse response, string key)
         {
-            return response.Cookies[key]?.Value;
+            // 响应的 Cookies 索引器会为不存在的键新建空 Cookie，故先查键
+            return response.Cookies.AllKeys.Contains(key) ? response.Cookies[key].Value : null;
         }
 
         /// <summary>

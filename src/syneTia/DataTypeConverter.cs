@@ -86,12 +86,10 @@ namespace syneTia
 
             try
             {
-                using (MemoryStream ms = new MemoryStream(Convert.FromBase64String(s)))
-                {
-                    Image image = Image.FromStream(ms, true);
-                    ms.Close();
-                    return image;
-                }
+                // 图片使用期间须保持其流打开，故不关闭 ms
+                MemoryStream ms = new MemoryStream(Convert.FromBase64String(s));
+                Image image = Image.FromStream(ms, true);
+                return image;
             }
             catch (Exception ex)
             {
@@ -110,12 +108,10 @@ namespace syneTia
 
             try
             {
-                using (MemoryStream ms = new MemoryStream(bytes))
-                {
-                    Image img = new Bitmap(ms);
-                    ms.Close();
-                    return img;
-                }
+                // 图片使用期间须保持其流打开，故不关闭 ms
+                MemoryStream ms = new MemoryStream(bytes);
+                Image img = new Bitmap(ms);
+                return img;
             }
             catch (Exception ex)
             {
@@ -210,15 +206,15 @@ namespace syneTia
 
             try
             {
-                if (File.Exists(fileName))
-                {
-                    File.Delete(fileName);
-                }
-                
                 string dir = Path.GetDirectoryName(fileName);
                 if (string.IsNullOrWhiteSpace(dir))
                 {
                     return false;
+                }
+
+                if (File.Exists(fileName))
+                {
+                    File.Delete(fileName);
                 }
 
                 if (!Directory.Exists(dir))
@@ -275,7 +271,7 @@ namespace syneTia
             {
                 sb.Append(data).Append(splitChar);
             }
-            return sb.ToString().Trim(splitChar);
+            return sb.ToString(0, sb.Length - 1);
         }
 
         /// <summary>
@@ -348,6 +344,7 @@ namespace syneTia
         /// <returns>byte[]</returns>
         public static byte[] Stream2Bytes(Stream stream)
         {
+            stream.Seek(0, SeekOrigin.Begin);
             byte[] bytes = new byte[stream.Length];
             stream.Read(bytes, 0, bytes.Length);
 

@@ -24,7 +24,11 @@ namespace syneTia
         /// <returns></returns>
         public static SizeF ConvertSizeByDpi(float width, float height, float dpi)
         {
-            var sWidth = Graphics.FromHwnd(IntPtr.Zero).DpiX;
+            float sWidth;
+            using (var graphics = Graphics.FromHwnd(IntPtr.Zero))
+            {
+                sWidth = graphics.DpiX;
+            }
             var fWidth = width * dpi / sWidth;
             var fHeight = height * dpi / sWidth;
             return new SizeF(fWidth, fHeight);
@@ -50,7 +54,11 @@ namespace syneTia
         /// <returns></returns>
         public static PointF ConvertPointByDpi(float x, float y, float dpi)
         {
-            var sWidth = Graphics.FromHwnd(IntPtr.Zero).DpiX;
+            float sWidth;
+            using (var graphics = Graphics.FromHwnd(IntPtr.Zero))
+            {
+                sWidth = graphics.DpiX;
+            }
             var fWidth = x * dpi / sWidth;
             var fHeight = y * dpi / sWidth;
             return new PointF(fWidth, fHeight);
@@ -75,7 +83,11 @@ namespace syneTia
         /// <returns></returns>
         public static float ConvertWidthByDpi(float width, float dpi)
         {
-            var sWidth = Graphics.FromHwnd(IntPtr.Zero).DpiX;
+            float sWidth;
+            using (var graphics = Graphics.FromHwnd(IntPtr.Zero))
+            {
+                sWidth = graphics.DpiX;
+            }
             var fWidth = width * dpi / sWidth;
             return fWidth;
         }
@@ -217,14 +229,17 @@ namespace syneTia
 
                         var sizeMax = 0f;
                         var sizeHeight = 0f;
-                        foreach (var t in lines)
+                        using (var verticalFormat = new StringFormat(StringFormatFlags.DirectionVertical))
                         {
-                            var size = textVertical == true ? myGraphics.MeasureString(t, font, new PointF(0, 0), new StringFormat(StringFormatFlags.DirectionVertical))
-                                    : myGraphics.MeasureString(t, font);
+                            foreach (var t in lines)
+                            {
+                                var size = textVertical == true ? myGraphics.MeasureString(t, font, new PointF(0, 0), verticalFormat)
+                                        : myGraphics.MeasureString(t, font);
 
-                            sizeMax = Math.Max(sizeMax, size.Width);
-                            sizeHeight += size.Height;
-                            tempItem.SubRects.Add(size);
+                                sizeMax = Math.Max(sizeMax, size.Width);
+                                sizeHeight += size.Height;
+                                tempItem.SubRects.Add(size);
+                            }
                         }
 
                         tempItem.TotalRect = new SizeF(sizeMax, sizeHeight);

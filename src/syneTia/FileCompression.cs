@@ -46,19 +46,22 @@ namespace syneTia
                             DateTime = fileinfo.CreationTime > fileinfo.LastWriteTime ? fileinfo.LastWriteTime : fileinfo.CreationTime
                         };
 
-                        zipOutput.PutNextEntry(entry);
-
-                        while (true)
+                        using (zipFileStream)
                         {
-                            size = zipFileStream.Read(buffer, 0, size);
+                            zipOutput.PutNextEntry(entry);
 
-                            if (size <= 0)
+                            while (true)
                             {
-                                break;
+                                size = zipFileStream.Read(buffer, 0, size);
+
+                                if (size <= 0)
+                                {
+                                    break;
+                                }
+                                zipOutput.Write(buffer, 0, size);
                             }
-                            zipOutput.Write(buffer, 0, size);
+                            zipFileStream.Close();
                         }
-                        zipFileStream.Close();
                         fileinfo.Delete();
                         Thread.Sleep(sleepTimer);  //暂停 sleepTimer 毫秒
                     }
@@ -95,17 +98,24 @@ namespace syneTia
                 ZipEntry entry;
                 while ((entry = s.GetNextEntry()) != null)
                 {
+                    // 只解压到目标目录之内，跳过含 ".." 等跳出目录的条目
+                    var entryPath = Path.GetFullPath(targetPath + entry.Name);
+                    if (!entryPath.StartsWith(Path.GetFullPath(targetPath)))
+                    {
+                        continue;
+                    }
                     if (entry.IsDirectory)
                     {
-                        if (!Directory.Exists(targetPath + entry.Name))
+                        if (!Directory.Exists(entryPath))
                         {
-                            Directory.CreateDirectory(targetPath + entry.Name);
+                            Directory.CreateDirectory(entryPath);
                         }
                         continue;
                     }
                     if (entry.Name != string.Empty)
                     {
-                        using (FileStream streamWriter = File.Create(targetPath + entry.Name))
+                        Directory.CreateDirectory(Path.GetDirectoryName(entryPath));
+                        using (FileStream streamWriter = File.Create(entryPath))
                         {
                             while (true)
                             {

@@ -11,15 +11,24 @@ namespace syneTia
     [ComVisible(false)]
     public class Processor
     {
+        private static Mutex _mutex;
+
         //单例
         public bool IsRunning(string productName)
         {
-            // Returns true when this call created the mutex, meaning no other handle with that
-            // name was open. The mutex is closed at once, so it does not hold the name afterwards.
+            // Returns true when a handle with that name was already open. When this call created
+            // the mutex, it is kept for the life of the process, so later calls see it running.
             bool createdNew;
             Mutex mutex = new Mutex(false, productName, out createdNew);
-            mutex.Close();
-            return createdNew;
+            if (createdNew)
+            {
+                _mutex = mutex;
+            }
+            else
+            {
+                mutex.Close();
+            }
+            return !createdNew;
         }
 
 

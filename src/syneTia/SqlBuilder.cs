@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Runtime.InteropServices;
 using System.Text;
@@ -56,7 +57,7 @@ namespace syneTia
                     {
                         case int _:
                         case float _:
-                            stringBuilder.AppendFormat("{0},", val);
+                            stringBuilder.AppendFormat(CultureInfo.InvariantCulture, "{0},", val);
                             break;
                         case bool _:
                             stringBuilder.AppendFormat("{0},", (bool) val ? 1 : 0);
@@ -65,7 +66,7 @@ namespace syneTia
                             stringBuilder.AppendFormat("'{0}',", EscapeSqlString(MyJsonConverter.SerializeObjectNullDefaultIgnore(val)));
                             break;
                         case List<float> _:
-                            stringBuilder.AppendFormat("'{0}',", string.Join(",", val as List<float>));
+                            stringBuilder.AppendFormat("'{0}',", string.Join(",", (val as List<float>).Select(f => f.ToString(CultureInfo.InvariantCulture))));
                             break;
                         default:
                             stringBuilder.AppendFormat("'{0}',", EscapeSqlString(val));
@@ -109,7 +110,7 @@ namespace syneTia
                 {
                     case int _:
                     case float _:
-                        stringBuilder.AppendFormat("{0},", val);
+                        stringBuilder.AppendFormat(CultureInfo.InvariantCulture, "{0},", val);
                         break;
                     case bool _:
                         stringBuilder.AppendFormat("{0},", (bool) val ? 1 : 0);
@@ -167,7 +168,7 @@ namespace syneTia
                     {
                         case int _:
                         case float _:
-                            stringBuilder.AppendFormat("[{0}]={1},", field, val);
+                            stringBuilder.AppendFormat(CultureInfo.InvariantCulture, "[{0}]={1},", field, val);
                             break;
                         case bool _:
                             stringBuilder.AppendFormat("[{0}]={1},", field, (bool) val ? 1 : 0);
@@ -218,7 +219,7 @@ namespace syneTia
             {
                 var condition = kv.Key;
                 var value = kv.Value;
-                stringBuilder.AppendLine($"WHEN {(condition.GetType().IsValueType ? condition : $"'{EscapeSqlString(condition)}'")} THEN {(value.GetType().IsValueType ? value : $"'{EscapeSqlString(value)}'")}");
+                stringBuilder.AppendLine($"WHEN {SqlValue(condition)} THEN {SqlValue(value)}");
             }
 
             stringBuilder.AppendLine("END");
@@ -239,7 +240,7 @@ namespace syneTia
                 stringBuilder.Append("SELECT ");
                 foreach (var val in valueArray)
                 {
-                    stringBuilder.Append(val.GetType().IsValueType ? val : $"'{EscapeSqlString(val)}'");
+                    stringBuilder.Append(SqlValue(val));
                     stringBuilder.Append(",");
                 }
 
@@ -283,6 +284,22 @@ namespace syneTia
         public static string BuildQueryField(string tableName, string fieldName)
         {
             return $"SELECT COUNT(*) FROM syscolumns WHERE id=object_id('{EscapeSqlString(tableName)}') AND name='{EscapeSqlString(fieldName)}'";
+        }
+
+        // 值类型的数字按固定格式不加引号写出；null 写作 NULL，bool 写作 1/0，日期与其余值加引号
+        private static string SqlValue(object value)
+        {
+            if (value == null)
+            {
+                return "NULL";
+            }
+
+            if (value is bool)
+            {
+                return (bool) value ? "1" : "0";
+            }
+
+            return value.GetType().IsValueType && !(value is DateTime) ? Convert.ToString(value, CultureInfo.InvariantCulture) : $"'{EscapeSqlString(value)}'";
         }
 
         private static string EscapeSqlString(object value)

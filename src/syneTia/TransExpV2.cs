@@ -26,7 +26,7 @@ namespace syneTia
 
             foreach (var item in typeof(TOut).GetProperties())
             {
-                if (!item.CanWrite)
+                if (!item.CanWrite || typeof(TIn).GetProperty(item.Name) == null)
                 {
                     continue;
                 }

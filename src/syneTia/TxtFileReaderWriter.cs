@@ -19,7 +19,8 @@ namespace syneTia
             }
 
             var content = "";
-            var streamReader = encoding == null ? GetStreamReader(fileName) : new StreamReader(fileName, encoding);
+            // 空文件无从判断编码，内容即为空
+            var streamReader = encoding == null ? (new FileInfo(fileName).Length > 0 ? GetStreamReader(fileName) : null) : new StreamReader(fileName, encoding);
             if (streamReader != null)
             {
                 if (compressFile)
@@ -110,7 +111,7 @@ namespace syneTia
         {
             try
             {
-                if (encoding == null && File.Exists(fileName))
+                if (encoding == null && File.Exists(fileName) && new FileInfo(fileName).Length > 0)
                 {
                     encoding = GetTxtEncoding(fileName);
                 }

@@ -272,21 +272,23 @@ namespace syneTia
         {
             try
             {
-                var objPingSender = new Ping();
-                var objPingOptions = new PingOptions
+                using (var objPingSender = new Ping())
                 {
-                    DontFragment = true,
-                };
-                // 测试数据
-                string data = "";
-                byte[] buffer = Encoding.UTF8.GetBytes(data);
-                // The timeout is 120 ms with an empty payload. Any exception, such as an
-                // unresolvable name, is reported as false.
-                int intTimeout = 120;
-                var objPingReply = objPingSender.Send(strIpOrDomainName, intTimeout, buffer, objPingOptions);
-                if (objPingReply == null)
-                    return false;
-                return (objPingReply.Status.ToString().Trim() == "Success");
+                    var objPingOptions = new PingOptions
+                    {
+                        DontFragment = true,
+                    };
+                    // 测试数据
+                    string data = "";
+                    byte[] buffer = Encoding.UTF8.GetBytes(data);
+                    // The timeout is 120 ms with an empty payload. Any exception, such as an
+                    // unresolvable name, is reported as false.
+                    int intTimeout = 120;
+                    var objPingReply = objPingSender.Send(strIpOrDomainName, intTimeout, buffer, objPingOptions);
+                    if (objPingReply == null)
+                        return false;
+                    return (objPingReply.Status.ToString().Trim() == "Success");
+                }
             }
             catch (Exception)
             {
@@ -366,13 +368,18 @@ namespace syneTia
             {
                 var request = (HttpWebRequest)WebRequest.Create(url);
                 request.Method = "GET";
-                var response = (HttpWebResponse)request.GetResponse();
-                var stream = response.GetResponseStream();
-                if (stream == null)
-                    return null;
-                var img = System.Drawing.Image.FromStream(stream);
-                response.Close();
-                return img;
+                using (var response = (HttpWebResponse)request.GetResponse())
+                {
+                    var stream = response.GetResponseStream();
+                    if (stream == null)
+                        return null;
+                    // The image keeps reading its stream, so it gets a copy that outlives the response.
+                    var memoryStream = new MemoryStream();
+                    stream.CopyTo(memoryStream);
+                    var img = System.Drawing.Image.FromStream(memoryStream);
+                    response.Close();
+                    return img;
+                }
             }
             catch (Exception)
             {
