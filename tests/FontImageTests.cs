@@ -62,9 +62,9 @@ namespace garraTec.Tests
         [Fact]
         public void BuildFontImage_WritesThePngBesideTheFont()
         {
-            // A font that loads cannot be drawn under libgdiplus (see README) and measuring with it
-            // reads freed memory there, so the file here is one that does not load: the notice is
-            // drawn instead of the sample lines, on the same canvas.
+            // A font that loads is drawn as boxes under libgdiplus (see README), so the file here is
+            // one that does not load: the notice is drawn instead of the sample lines, on the same
+            // canvas.
             _builder.BuildFontImage(_notAFont, 400, 100, Color.White, Color.Blue, 192);
             // The code joins the folder and the name with a backslash; the native PNG writer takes
             // that as part of the file name.
@@ -92,6 +92,17 @@ namespace garraTec.Tests
                 Assert.True(HasInk(lines));
             }
             Assert.Throws<Exception>(() => _builder.BuildFontImage(Path.Combine(_folder, "missing.ttf"), new[] { "a" }));
+        }
+
+        [Fact]
+        public void BuildFontImage_WritesAFontThatLoads_AndReportsAnUnwritablePath()
+        {
+            var png = Path.Combine(_folder, "serif.png");
+            Assert.Equal("", _builder.BuildFontImage(FontReaderTests.DejaVuSerif, png, "Preview", Color.White, Color.Black, false, 40, 96));
+            using (var image = new Bitmap(png)) Assert.True(image.Width > 0 && image.Height > 0);
+            var unwritable = Path.Combine(_folder, "no", "such", "serif.png");
+            Assert.StartsWith("fail: file " + FontReaderTests.DejaVuSerif + " can not build image, ",
+                _builder.BuildFontImage(FontReaderTests.DejaVuSerif, unwritable, "Preview", Color.White, Color.Black, false, 40, 96));
         }
 
         [Theory]

@@ -127,6 +127,40 @@ namespace garraTec.Tests
         }
 
         [Fact]
+        public void Font2Svg_FindsNamesByTheirIdAndEscapesThem()
+        {
+            // The first two name records (copyright, family) swapped, and "(c)" made "<&>".
+            var bytes = File.ReadAllBytes(DejaVuSerifBold);
+            for (int i = 0; i < (bytes[4] << 8 | bytes[5]); i++)
+            {
+                if (Encoding.ASCII.GetString(bytes, 12 + 16 * i, 4) != "name") continue;
+                int records = (bytes[20 + 16 * i] << 24 | bytes[21 + 16 * i] << 16 | bytes[22 + 16 * i] << 8 | bytes[23 + 16 * i]) + 6;
+                var first = bytes.Skip(records).Take(12).ToArray();
+                Array.Copy(bytes, records + 12, bytes, records, 12);
+                Array.Copy(first, 0, bytes, records + 12, 12);
+            }
+            var text = Encoding.ASCII.GetString(bytes);
+            var copyright = Encoding.ASCII.GetBytes("Copyright <&> 2003");
+            Array.Copy(copyright, 0, bytes, text.IndexOf("Copyright (c) 2003", StringComparison.Ordinal), copyright.Length);
+            var font = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".ttf");
+            var svg = Path.ChangeExtension(font, ".svg");
+            File.WriteAllBytes(font, bytes);
+            try
+            {
+                new selvoRix.FontConverter().Font2Svg(font, svg);
+                var written = File.ReadAllText(svg);
+                Assert.Contains(Environment.NewLine + "Copyright &lt;&amp;&gt; 2003 by Bitstream", written);
+                Assert.Contains("font-family=\"DejaVu Serif\"", written);
+                Assert.Contains("<font id=\"DejaVuSerif-Bold\"", written);
+            }
+            finally
+            {
+                File.Delete(font);
+                File.Delete(svg);
+            }
+        }
+
+        [Fact]
         public void Font2Svg_TakesTheRangeFromTheFirstFormat4Subtable()
         {
             // The font's first cmap subtable is Macintosh format 0; its second, Windows, is format 4.
@@ -158,6 +192,14 @@ namespace garraTec.Tests
                     Assert.Equal("DejaVu Serif 16 Point", file.Name + " " + file.Size + " " + file.Unit);
                     Assert.Equal("DejaVu Serif 12 Pixel", fromBytes.Name + " " + fromBytes.Size + " " + fromBytes.Unit);
                     Assert.Equal("DejaVu Serif 14 Point", pinned.Name + " " + pinned.Size + " " + pinned.Unit);
+                    // Each font can still be drawn with after the loader has returned.
+                    GC.Collect();
+                    GC.WaitForPendingFinalizers();
+                    using (var byFile = FontLoader.GetFontByFile(DejaVuSerif))
+                    using (var bitmap = new Bitmap(60, 60))
+                    using (var graphics = Graphics.FromImage(bitmap))
+                        foreach (var font in new[] { file, fromBytes, pinned, byFile })
+                            graphics.DrawString("Hi", font, Brushes.Black, 0, 0);
                 }
                 Assert.Null(FontLoader.GetResoruceFont(new byte[0], 12));
                 Assert.Null(FontLoader.GetFontByFile("/etc/hostname"));

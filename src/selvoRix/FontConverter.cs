@@ -5,6 +5,7 @@ using System.Text;
 using System.IO;
 using System.Xml;
 using System.Runtime.InteropServices;
+using System.Security;
 
 namespace selvoRix
 {
@@ -31,23 +32,23 @@ namespace selvoRix
             // them.
             var fontTable = fontReader.GetFontTable(new List<string>() { "cmap", "glyf", "head", "loca", "name", "OS/2", "post" });
             fontReader.Dispose();
-            using (StreamWriter numFile = new StreamWriter(svgFileName, false, Encoding.Default))
+            using (StreamWriter numFile = new StreamWriter(svgFileName, false, Encoding.UTF8))
             {
                 numFile.WriteLine(@"<?xml version=""1.0"" standalone=""no""?>");
                 numFile.WriteLine(@"<!DOCTYPE svg PUBLIC ""-//W3C//DTD SVG 1.1//EN"" ""http://www.w3.org/Graphics/SVG/1.1/DTD/svg11.dtd"" >");
                 numFile.WriteLine(@"<svg xmlns=""http://www.w3.org/2000/svg"" xmlns:xlink=""http://www.w3.org/1999/xlink"" version=""1.1"">");
                 numFile.WriteLine(@"<metadata>");
                 numFile.WriteLine("Created by Zalvera at {0}", DateTime.Now);
-                // Name records are read by position, 0, 1 and 6, so the font must have at least
-                // seven name records or indexing throws.
-                numFile.WriteLine("{0}", fontTable.NameTable.NameRecords[0].nameString);
+                // Name records are found by name ID: 0 copyright, 1 family, 6 PostScript name; the
+                // first record of each ID is used, and its text is escaped for XML.
+                numFile.WriteLine("{0}", SecurityElement.Escape(fontTable.NameTable.NameRecords.Find(record => record.nameID == 0)?.nameString));
                 numFile.WriteLine(@"</metadata>");
                 numFile.WriteLine(@"<defs>");
                 // The advance width and vertical advance both use unitsPerEm, which gives every
                 // glyph a square em box, e.g. 2048 by 2048.
-                numFile.WriteLine(@"<font id=""{0}"" horiz-adv-x=""{1}"" vert-adv-y=""{1}"" >", fontTable.NameTable.NameRecords[6].nameString, fontTable.HeadTable.unitsPerEm);
+                numFile.WriteLine(@"<font id=""{0}"" horiz-adv-x=""{1}"" vert-adv-y=""{1}"" >", SecurityElement.Escape(fontTable.NameTable.NameRecords.Find(record => record.nameID == 6)?.nameString), fontTable.HeadTable.unitsPerEm);
                 numFile.WriteLine(@"	<font-face");
-                numFile.WriteLine(@"		font-family=""{0}""", fontTable.NameTable.NameRecords[1].nameString);
+                numFile.WriteLine(@"		font-family=""{0}""", SecurityElement.Escape(fontTable.NameTable.NameRecords.Find(record => record.nameID == 1)?.nameString));
                 numFile.WriteLine(@"		font-weight=""{0}""", fontTable.Os2Table.usWeightClass);
                 numFile.WriteLine(@"		font-stretch=""normal""");
                 numFile.WriteLine(@"		font-style=""normal""");

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Drawing;
 using System.Drawing.Text;
+using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
 namespace selvoRix
@@ -13,6 +14,16 @@ namespace selvoRix
     [ComVisible(false)]
     public static class FontLoader
     {
+        // A font refers to the family of its private collection, so each collection is kept for
+        // as long as the font made from it is alive, and released with it.
+        private static readonly ConditionalWeakTable<System.Drawing.Font, PrivateFontCollection> FontCollections = new ConditionalWeakTable<System.Drawing.Font, PrivateFontCollection>();
+
+        private static System.Drawing.Font KeepCollection(System.Drawing.Font font, PrivateFontCollection privateFontCollection)
+        {
+            FontCollections.Add(font, privateFontCollection);
+            return font;
+        }
+
         /// <summary>
         /// 获取嵌入式字体对象
         /// </summary>
@@ -34,16 +45,21 @@ namespace selvoRix
                 //将字体资源加载到内存中
                 IntPtr fontMemPointer = System.Runtime.InteropServices.Marshal.AllocHGlobal(fontFileRes.Length);
                 // Unmanaged memory is used because AddMemoryFont takes a pointer to a font image.
-                // This block is never freed here.
+                // The collection copies the font, so the block is freed once it is added.
                 System.Runtime.InteropServices.Marshal.Copy(fontFileRes, 0, fontMemPointer, fontFileRes.Length);
 
-                using (System.Drawing.Text.PrivateFontCollection privateFontCollection = new System.Drawing.Text.PrivateFontCollection())
+                System.Drawing.Text.PrivateFontCollection privateFontCollection = new System.Drawing.Text.PrivateFontCollection();
+                // Only the first family in the collection is used, even if the data holds
+                // several faces.
+                try
                 {
-                    // Only the first family in the collection is used, even if the data holds
-                    // several faces.
                     privateFontCollection.AddMemoryFont(fontMemPointer, fontFileRes.Length);
-                    return new System.Drawing.Font(privateFontCollection.Families[0], emSize, FontStyle.Regular, unit);
                 }
+                finally
+                {
+                    System.Runtime.InteropServices.Marshal.FreeHGlobal(fontMemPointer);
+                }
+                return KeepCollection(new System.Drawing.Font(privateFontCollection.Families[0], emSize, FontStyle.Regular, unit), privateFontCollection);
             }
             catch (Exception e)
             {
@@ -64,16 +80,21 @@ namespace selvoRix
         public static System.Drawing.Font GetResourceFont(object resource, int resourceLength, float emSize)
         {
             // The handle is pinned so the garbage collector cannot move the buffer while GDI+
-            // reads it. It is never freed here, so the object stays pinned.
+            // reads it, and freed once the collection has copied the font.
             var fontResource = GCHandle.Alloc(resource, GCHandleType.Pinned);
             var fontMemPointer = fontResource.AddrOfPinnedObject();
-            using (PrivateFontCollection privateFonts = new PrivateFontCollection())
+            PrivateFontCollection privateFonts = new PrivateFontCollection();
+            // resourceLength must not exceed the pinned object's byte size.
+            try
             {
-                // resourceLength must not exceed the pinned object's byte size.
                 privateFonts.AddMemoryFont(fontMemPointer, resourceLength);
-
-                return new System.Drawing.Font(privateFonts.Families[0], emSize);
             }
+            finally
+            {
+                fontResource.Free();
+            }
+
+            return KeepCollection(new System.Drawing.Font(privateFonts.Families[0], emSize), privateFonts);
         }
 
 
@@ -91,12 +112,9 @@ namespace selvoRix
                 throw new ArgumentNullException("fontFileName");
             }
 
-            using (PrivateFontCollection privateFonts = new PrivateFontCollection())
-            {
-                privateFonts.AddFontFile(fontFileName);
-                return new System.Drawing.Font(privateFonts.Families[0], emSize, FontStyle.Regular);
-
-            }
+            PrivateFontCollection privateFonts = new PrivateFontCollection();
+            privateFonts.AddFontFile(fontFileName);
+            return KeepCollection(new System.Drawing.Font(privateFonts.Families[0], emSize, FontStyle.Regular), privateFonts);
 
         }
 
@@ -152,19 +170,18 @@ namespace selvoRix
                     }
                 }
 
-                using (PrivateFontCollection privateFonts = new PrivateFontCollection())
-                {
-                    privateFonts.AddFontFile(fileName);
+                PrivateFontCollection privateFonts = new PrivateFontCollection();
+                privateFonts.AddFontFile(fileName);
 
-                    //文件中找不到字体
-                    if (privateFonts.Families.Length < 1 || string.IsNullOrWhiteSpace(privateFonts.Families[0].Name))
-                    {
-                        return null;
-                    }
-                    //返回字体
-                    var privateFont = new System.Drawing.Font(privateFonts.Families[0], emSize, fontStyle, graphicsUnit);
-                    return privateFont;
+                //文件中找不到字体
+                if (privateFonts.Families.Length < 1 || string.IsNullOrWhiteSpace(privateFonts.Families[0].Name))
+                {
+                    privateFonts.Dispose();
+                    return null;
                 }
+                //返回字体
+                var privateFont = new System.Drawing.Font(privateFonts.Families[0], emSize, fontStyle, graphicsUnit);
+                return KeepCollection(privateFont, privateFonts);
             }
             catch (Exception)
             {

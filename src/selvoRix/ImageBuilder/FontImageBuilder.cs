@@ -323,6 +323,8 @@ namespace selvoRix.ImageBuilder
             catch (Exception ex)
             {
                 Console.WriteLine(ex.Message);
+                // The public overload reports it as a "fail:" string.
+                throw;
             }
         }
 
