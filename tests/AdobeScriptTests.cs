@@ -45,7 +45,8 @@ namespace garraTec.Tests
 
         void Start(string name, string document)
         {
-            File.WriteAllText(Path.Combine(docs, name + ".json"), document.Replace('\'', '"'));
+            if (document != null)
+                File.WriteAllText(Path.Combine(docs, name + ".json"), document.Replace('\'', '"'));
             var app = Process.Start(Path.Combine(Bin, "apps", name));
             apps.Add(app);
             // The stand-in can be found by name once it has replaced the forked process.
@@ -94,11 +95,8 @@ namespace garraTec.Tests
         {
             Start("InDesign", "{'selection':[{'texts':[{'contents':'Hello','appliedFont':'DejaVu Sans\\tBook'}]}]}");
             Assert.Equal("success: ", ApplyFont("indesign"));
-            // wscript runs on its own; the document changes when InDesign has run the script.
-            string font = null;
-            for (var i = 0; i < 100 && (font = (string)Doc("InDesign")["selection"][0]["texts"][0]["appliedFont"]) != "DejaVu Sans\tBold"; i++)
-                Thread.Sleep(50);
-            Assert.Equal("DejaVu Sans\tBold", font);
+            // The call returns once wscript, and so InDesign, has run the script.
+            Assert.Equal("DejaVu Sans\tBold", (string)Doc("InDesign")["selection"][0]["texts"][0]["appliedFont"]);
         }
 
         [Fact]
@@ -113,6 +111,33 @@ namespace garraTec.Tests
                 Assert.True(reported.Wait(10000));
             }
             Assert.Equal(new[] { "DejaVuSans", "DejaVuSerif" }, fonts);
+        }
+
+        [Fact]
+        public void GetUsedFontsByScript_WithNoDocumentOpen_ReportsAnErrorInTime()
+        {
+            Start("Photoshop", null);
+            solteNex.AdobeErrorType? error = null;
+            using (var reported = new ManualResetEventSlim())
+            {
+                solteNex.PhotoshopManager.GetUsedFontsByScript(e => { error = e; reported.Set(); }, list => reported.Set());
+                Assert.True(reported.Wait(40000));
+            }
+            Assert.Equal(solteNex.AdobeErrorType.Exception, error);
+        }
+
+        [Fact]
+        public void Xd_WritesTheGivenFontIntoThePlugin()
+        {
+            Start("XD", "{}");
+            Assert.Equal(solteNex.AdobeErrorType.None, solteNex.XdManager.SetSelectionFontByPostNameByscript("DejaVuSans-Bold", out _));
+            Assert.Contains("const fontNameText = \"DejaVuSans-Bold\";", File.ReadAllText(Path.Combine(docs, "XD.plugin.js")));
+        }
+
+        [Fact]
+        public void GetPhotoshopExeFileNameList_SkipsMissingAdobeFolders()
+        {
+            Assert.Empty(solteNex.PhotoshopManager.GetPhotoshopExeFileNameList());
         }
 
         [Theory]

@@ -75,7 +75,10 @@ namespace solteNex
 
                 try
                 {
-                    Thread.Sleep(500);
+                    // After Effects may be handed the script and run it after the launcher exits,
+                    // so this waits up to 10 s for the log or the error log.
+                    for (var i = 0; i < 20 && !System.IO.File.Exists(logFile) && !System.IO.File.Exists(errorLog); i++)
+                        Thread.Sleep(500);
                     System.IO.File.Delete(jsxPath);
                     content = TxtFileReaderWriter.GetStringFromFile(logFile, false, Encoding.UTF8);
                     System.IO.File.Delete(logFile);

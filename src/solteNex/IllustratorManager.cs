@@ -253,10 +253,11 @@ namespace solteNex
 
                 try
                 {
-                    // Short pause before the script and log files are deleted and read. If the log
-                    // is not written yet, the read fails, the catch logs it, and content stays
-                    // empty.
-                    Thread.Sleep(500);
+                    // The launcher may hand the script to the running instance and exit before it
+                    // runs, so this waits up to 10 s for the log or the error log before the script
+                    // is deleted and the log read. If neither comes, content stays empty.
+                    for (var i = 0; i < 20 && !System.IO.File.Exists(logFile) && !System.IO.File.Exists(errorLog); i++)
+                        Thread.Sleep(500);
                     System.IO.File.Delete(jsxPath);
                     content = TxtFileReaderWriter.GetStringFromFile(logFile, false, Encoding.UTF8);
                     System.IO.File.Delete(logFile);
@@ -397,11 +398,12 @@ namespace solteNex
                     Arguments = "\"" + vbsPath + "\""
                 };
 
-                // wscript runs on its own and is not awaited. Deleting the files after 500 ms
-                // assumes the script has read them by then, and an error from the delete is
-                // reported as FontError.
-                System.Diagnostics.Process.Start(info);
-                Thread.Sleep(500);
+                // DoScript returns when InDesign has run the script, so the files are deleted once
+                // wscript has exited. An error from the delete is reported as FontError.
+                using (var process = System.Diagnostics.Process.Start(info))
+                {
+                    process.WaitForExit();
+                }
                 System.IO.File.Delete(jsxPath);
                 System.IO.File.Delete(vbsPath);
             }

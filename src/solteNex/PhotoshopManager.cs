@@ -179,9 +179,11 @@ namespace solteNex
 
                 try
                 {
-                    // Gives Photoshop a moment to write the log before it is read. If the log is
-                    // missing, content stays empty.
-                    Thread.Sleep(500);
+                    // Photoshop may be handed the script and run it after the launcher exits, so
+                    // this waits up to 10 s for the log or the error log before it is read. If
+                    // neither comes, content stays empty.
+                    for (var i = 0; i < 20 && !System.IO.File.Exists(logFile) && !System.IO.File.Exists(errorLog); i++)
+                        Thread.Sleep(500);
                     System.IO.File.Delete(jsxPath);
                     content = TxtFileReaderWriter.GetStringFromFile(logFile, false, Encoding.UTF8);
                     System.IO.File.Delete(logFile);
@@ -197,8 +199,8 @@ namespace solteNex
 
         /// <summary>
         /// Collects the fonts of all text layers, walking layer groups recursively, and reports
-        /// them asynchronously through successHandler. errorHandler is called only when no
-        /// Photoshop process is found.
+        /// them asynchronously through successHandler. errorHandler is called when no Photoshop
+        /// process is found, or with Exception when the script writes no log within 30 s.
         /// </summary>
         public static void GetUsedFontsByScript(GetUsedFontsByScriptErrorHandler errorHandler, GetUsedFontsByScriptSuccessHandler successHandler)
         {
@@ -273,11 +275,11 @@ namespace solteNex
 
                         var bw = new BackgroundWorker();
 
-                        // Polls every 1.5 s until the log file appears. There is no time limit, so
-                        // if the script never writes the log, the worker never completes.
+                        // Polls every 1.5 s, for up to 30 s, until the log file appears. The script
+                        // writes none when no document is open or it fails.
                         bw.DoWork += (w, e) =>
                         {
-                            while (true)
+                            for (var i = 0; i < 20; i++)
                             {
                                 if (System.IO.File.Exists(logFileName)) break;
                                 Thread.Sleep(1500);
@@ -286,8 +288,14 @@ namespace solteNex
 
                         bw.RunWorkerCompleted += (w, e) =>
                         {
-                            // The file is written with writeln, so the last split piece may end
-                            // with a line break rather than be empty.
+                            if (!System.IO.File.Exists(logFileName))
+                            {
+                                errorHandler?.Invoke(AdobeErrorType.Exception);
+                                return;
+                            }
+
+                            // The file is written with writeln; the text is trimmed when read, so
+                            // the trailing comma leaves one empty piece.
                             var fontNameList = TxtFileReaderWriter.GetStringFromFile(logFileName, false, Encoding.UTF8).Split(',').ToList().Distinct().
                                 ToList();
 
@@ -324,13 +332,12 @@ namespace solteNex
 
         /// <summary>
         /// Scans only the two fixed Program Files\Adobe folders for Photoshop.exe one level down. A
-        /// missing Adobe folder makes Directory.GetDirectories throw DirectoryNotFoundException,
-        /// which is not caught here.
+        /// missing Adobe folder is skipped.
         /// </summary>
         public static List<string> GetPhotoshopExeFileNameList()
         {
             var list = new List<string>();
-            var array = Directory.GetDirectories(@"C:\Program Files\Adobe", "*Photoshop*");
+            var array = Directory.Exists(@"C:\Program Files\Adobe") ? Directory.GetDirectories(@"C:\Program Files\Adobe", "*Photoshop*") : new string[0];
 
             if (array.Length != 0)
             {
@@ -341,7 +348,7 @@ namespace solteNex
                 }
             }
 
-            array = Directory.GetDirectories(@"C:\Program Files (x86)\Adobe", "*Photoshop*");
+            array = Directory.Exists(@"C:\Program Files (x86)\Adobe") ? Directory.GetDirectories(@"C:\Program Files (x86)\Adobe", "*Photoshop*") : new string[0];
 
             if (array.Length != 0)
             {

@@ -7,8 +7,8 @@ using System;
 namespace solteNex
 {
     /// <summary>
-    /// All members are static. The generated script reads the font name from a plugin data-folder
-    /// file and sets it on the first selected item.
+    /// All members are static. The generated script sets the given font name on the first
+    /// selected item.
     /// </summary>
     [System.Runtime.InteropServices.ComVisible(false)]
     public class XdManager
@@ -27,13 +27,13 @@ namespace solteNex
             sb.Append("const fs = require(\"uxp\").storage.localFileSystem;");
             sb.Append("async function readFontFamilyName(){");
             sb.Append("const settingsFolder = await fs.getDataFolder();");
-            // The font name comes from this file in the plugin data folder; fontPostName itself is
-            // never written into the script.
+            // Reads a font name kept in the plugin data folder; the font set below is fontPostName,
+            // written into the script as a JS string.
             sb.Append("const settingsFile = await settingsFolder.getEntry(\"HYFontName.txt\");");
             sb.Append("const result = await settingsFile.read();");
             sb.Append("return result;}");
             sb.Append("async function pluginSetHelloFont(selection) {");
-            sb.Append("const fontNameText = await readFontFamilyName();");
+            sb.AppendFormat("const fontNameText = \"{0}\";", (fontPostName ?? "").Replace("\\", "\\\\").Replace("\"", "\\\""));
             sb.Append("var original = selection.items[0];");
             sb.Append("original.fontFamily = fontNameText;");
             // Reassigning the selection to the original item keeps that item selected.

@@ -57,7 +57,7 @@ namespace syreRix {
         }
 
         /// <summary>
-        /// Results come through callbacks; an exception while scanning calls neither handler.
+        /// Results come through callbacks; an exception while scanning is reported as Exception.
         /// </summary>
         public static void GetUsedFonts(GetUsedFontsErrorHandler errorHandler, GetUsedFontsSuccessHandler successHandler) {
             Application app = GetCurrentProcess();
@@ -85,6 +85,9 @@ namespace syreRix {
                 }
             } catch (Exception e) {
                 Console.WriteLine(e);
+                if (errorHandler != null) {
+                    errorHandler(OfficeErrorType.Exception);
+                }
             }
         }
 
