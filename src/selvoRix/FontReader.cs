@@ -27,9 +27,18 @@ namespace selvoRix
                 return;
             }
 
-            var offsetTable = GetOffsetTable(_fs);
-        
-            _tableDirectory = GetTableDirectory(_fs, offsetTable);
+            try
+            {
+                var offsetTable = GetOffsetTable(_fs);
+
+                _tableDirectory = GetTableDirectory(_fs, offsetTable);
+            }
+            catch
+            {
+                // A file whose table directory cannot be read is closed again.
+                _fs.Dispose();
+                throw;
+            }
         }
 
         public FontReader(Stream stream)

@@ -68,31 +68,33 @@ namespace selvoRix
                     RNGCryptoServiceProvider rng = new RNGCryptoServiceProvider();
 
                     // Open a FileStream to the file.
-                    FileStream inputStream = new FileStream(filename, FileMode.Open);
-                    // Each pass rewinds and writes whole 512-byte blocks, rounding the length up.
-                    // For example, a 1300-byte file gives 3 sectors, so 1536 bytes are written per
-                    // pass and the file grows to that size until SetLength(0).
-                    for (int currentPass = 0; currentPass < timesToWrite; currentPass++)
+                    using (FileStream inputStream = new FileStream(filename, FileMode.Open))
                     {
-                        // Go to the beginning of the stream
-                        inputStream.Position = 0;
-
-                        // Loop all sectors
-                        for (int sectorsWritten = 0; sectorsWritten < sectors; sectorsWritten++)
+                        // Each pass rewinds and writes whole 512-byte blocks, rounding the length up.
+                        // For example, a 1300-byte file gives 3 sectors, so 1536 bytes are written per
+                        // pass and the file grows to that size until SetLength(0).
+                        for (int currentPass = 0; currentPass < timesToWrite; currentPass++)
                         {
-                            // Fill the dummy-buffer with random data
-                            rng.GetBytes(dummyBuffer);
-                            // Write it to the stream
-                            inputStream.Write(dummyBuffer, 0, dummyBuffer.Length);
+                            // Go to the beginning of the stream
+                            inputStream.Position = 0;
+
+                            // Loop all sectors
+                            for (int sectorsWritten = 0; sectorsWritten < sectors; sectorsWritten++)
+                            {
+                                // Fill the dummy-buffer with random data
+                                rng.GetBytes(dummyBuffer);
+                                // Write it to the stream
+                                inputStream.Write(dummyBuffer, 0, dummyBuffer.Length);
+                            }
                         }
+
+                        // Truncate the file to 0 bytes.
+                        // This will hide the original file-length if you try to recover the file.
+                        inputStream.SetLength(0);
+
+                        // Close the stream.
+                        inputStream.Close();
                     }
-
-                    // Truncate the file to 0 bytes.
-                    // This will hide the original file-length if you try to recover the file.
-                    inputStream.SetLength(0);
-
-                    // Close the stream.
-                    inputStream.Close();
 
                     // As an extra precaution I change the dates of the file so the
                     // original dates are hidden if you try to recover the file.
@@ -216,7 +218,10 @@ namespace selvoRix
                             // The PNG round trip turns the WPF bitmap into a GDI+ Image. The X
                             // offset is the glyph's rounded left bound, or 0 for glyphs with no
                             // outline, such as a space.
-                            imageResultGrahic.DrawImage(System.Drawing.Image.FromStream(stream), new System.Drawing.PointF(geometry.Bounds.IsEmpty ? 0 : (int)Math.Round(geometry.Bounds.Left), 0));
+                            using (var glyphImage = System.Drawing.Image.FromStream(stream))
+                            {
+                                imageResultGrahic.DrawImage(glyphImage, new System.Drawing.PointF(geometry.Bounds.IsEmpty ? 0 : (int)Math.Round(geometry.Bounds.Left), 0));
+                            }
                         }
                         imageResultGrahic.Save();
 
@@ -404,7 +409,10 @@ namespace selvoRix
                             using (var stream = new System.IO.MemoryStream())
                             {
                                 encoder.Save(stream);
-                                imageResultGrahic.DrawImage(System.Drawing.Image.FromStream(stream), new System.Drawing.PointF(width + (geometry.Bounds.IsEmpty ? 0 : (int)Math.Round(geometry.Bounds.Left)), 0));
+                                using (var glyphImage = System.Drawing.Image.FromStream(stream))
+                                {
+                                    imageResultGrahic.DrawImage(glyphImage, new System.Drawing.PointF(width + (geometry.Bounds.IsEmpty ? 0 : (int)Math.Round(geometry.Bounds.Left)), 0));
+                                }
                             }
 
                             width += (int)Math.Round(glyphTypeface.AdvanceWidths[glyphIndex] * fontSize);
@@ -494,7 +502,10 @@ namespace selvoRix
                             using (var stream = new System.IO.MemoryStream())
                             {
                                 encoder.Save(stream);
-                                imageResultGrahic.DrawImage(System.Drawing.Image.FromStream(stream), new System.Drawing.PointF(width + (geometry.Bounds.IsEmpty ? 0 : (int)Math.Round(geometry.Bounds.Left)), 0));
+                                using (var glyphImage = System.Drawing.Image.FromStream(stream))
+                                {
+                                    imageResultGrahic.DrawImage(glyphImage, new System.Drawing.PointF(width + (geometry.Bounds.IsEmpty ? 0 : (int)Math.Round(geometry.Bounds.Left)), 0));
+                                }
 
                             }
 
@@ -589,13 +600,18 @@ namespace selvoRix
 
                 var encoder = new System.Windows.Media.Imaging.PngBitmapEncoder();
                 encoder.Frames.Add(System.Windows.Media.Imaging.BitmapFrame.Create(bmp));
-                var stream = new System.IO.MemoryStream();
-                encoder.Save(stream);
-                // Column is i mod glyphsPerRow and row is i / glyphsPerRow. For example, i = 6 at
-                // 4 per row lands in column 2, row 1.
-                imageResultGrahic.DrawImage(System.Drawing.Image.FromStream(stream),
-                                            new System.Drawing.PointF((i - i / glyphsPerRow * glyphsPerRow) * widthAndHeight,
-                                                                      (i / glyphsPerRow) * widthAndHeight));
+                using (var stream = new System.IO.MemoryStream())
+                {
+                    encoder.Save(stream);
+                    // Column is i mod glyphsPerRow and row is i / glyphsPerRow. For example, i = 6 at
+                    // 4 per row lands in column 2, row 1.
+                    using (var glyphImage = System.Drawing.Image.FromStream(stream))
+                    {
+                        imageResultGrahic.DrawImage(glyphImage,
+                                                    new System.Drawing.PointF((i - i / glyphsPerRow * glyphsPerRow) * widthAndHeight,
+                                                                              (i / glyphsPerRow) * widthAndHeight));
+                    }
+                }
             }
             imageResultGrahic.Dispose();
 

@@ -42,7 +42,11 @@ namespace selvoRix.ImageBuilder
 
             // Width and Radius are in screen pixels and are scaled to the target Dpi. For example,
             // 300 / 96 gives a scale of 3.125.
-            var dpi = Graphics.FromHwnd(IntPtr.Zero).DpiX;
+            float dpi;
+            using (var screen = Graphics.FromHwnd(IntPtr.Zero))
+            {
+                dpi = screen.DpiX;
+            }
             var scale = param.Dpi / dpi;
 
             // Text wraps inside the width minus two radii on each side, the same inset used by the
@@ -70,23 +74,30 @@ namespace selvoRix.ImageBuilder
 
                 // The bubble is inset one radius from every edge, leaving room for the tail and
                 // the border pen.
-                var bubblePath1 = CreateBubblePath(new Rectangle((int)(param.Radius * scale), (int)(param.Radius * scale), (int)(imageResult.Width - 2 * param.Radius * scale), (int)(imageResult.Height - 2 * param.Radius * scale)), (int)(param.Radius * scale));
-                imageResultGrahic.FillPath(new SolidBrush(Color.FromArgb(161, 228, 87)), bubblePath1);
-                imageResultGrahic.DrawPath(new Pen(Color.FromArgb(138, 174, 102), 5.0f), bubblePath1);
+                using (var bubblePath1 = CreateBubblePath(new Rectangle((int)(param.Radius * scale), (int)(param.Radius * scale), (int)(imageResult.Width - 2 * param.Radius * scale), (int)(imageResult.Height - 2 * param.Radius * scale)), (int)(param.Radius * scale)))
+                using (var bubbleBrush = new SolidBrush(Color.FromArgb(161, 228, 87)))
+                using (var bubblePen = new Pen(Color.FromArgb(138, 174, 102), 5.0f))
+                {
+                    imageResultGrahic.FillPath(bubbleBrush, bubblePath1);
+                    imageResultGrahic.DrawPath(bubblePen, bubblePath1);
+                }
 
                 imageResultGrahic.DrawString(param.Text, textFont, Brushes.Black, new RectangleF(2 * param.Radius * scale, 2 * param.Radius * scale, imageResult.Width - 4 * param.Radius * scale, imageResult.Height - 4 * param.Radius * scale));
 
 
                 // The loaded font's family name is stamped in the bottom-right corner.
-                var fontMark = new Font("微软雅黑", 15f);
-                sizef = imageResultGrahic.MeasureString(textFont.FontFamily.Name, fontMark);
-                imageResultGrahic.DrawString(textFont.FontFamily.Name, fontMark, Brushes.Red,
-                    imageResult.Width - sizef.Width,
-                    imageResult.Height - sizef.Height);
+                using (var fontMark = new Font("微软雅黑", 15f))
+                {
+                    sizef = imageResultGrahic.MeasureString(textFont.FontFamily.Name, fontMark);
+                    imageResultGrahic.DrawString(textFont.FontFamily.Name, fontMark, Brushes.Red,
+                        imageResult.Width - sizef.Width,
+                        imageResult.Height - sizef.Height);
+                }
 
 
                 imageResultGrahic.Save();
             }
+            textFont.Dispose();
 
             return imageResult;
         }

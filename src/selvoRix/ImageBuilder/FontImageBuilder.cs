@@ -36,10 +36,11 @@ namespace selvoRix.ImageBuilder
             if (emSize <= 0)
                 emSize = 22;
             
-            // This 10x10 bitmap only supplies a Graphics for measuring. It is replaced by a bitmap
-            // of the measured size before anything is drawn.
-            Bitmap bitmap = new Bitmap(10, 10);
-            using (Graphics graphics = Graphics.FromImage(bitmap))
+            // This 10x10 bitmap only supplies a Graphics for measuring. The text is drawn on a bitmap
+            // of the measured size.
+            Bitmap bitmap = null;
+            using (Bitmap measuringBitmap = new Bitmap(10, 10))
+            using (Graphics graphics = Graphics.FromImage(measuringBitmap))
             {
                 graphics.SmoothingMode = SmoothingMode.HighQuality;
                 // This overrides the HighQuality value set just above, so AntiAlias is the mode
@@ -87,16 +88,19 @@ namespace selvoRix.ImageBuilder
                 {
                     // The notice is measured and drawn with a fallback system font, so this path
                     // does not depend on the requested file.
-                    var font = new Font("宋体", emSize);
-                    SizeF sizeF = graphics.MeasureString("暂不支持该字库预览", font);
-                    bitmap = new Bitmap((int)sizeF.Width, (int)sizeF.Height);
-                    using (Graphics gra2 = Graphics.FromImage(bitmap))
+                    bitmap?.Dispose();
+                    using (var font = new Font("宋体", emSize))
                     {
-                        gra2.SmoothingMode = SmoothingMode.HighQuality;
-                        gra2.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
-                        gra2.CompositingQuality = CompositingQuality.HighQuality;
-                        gra2.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAliasGridFit;
-                        gra2.DrawString("暂不支持该字库预览", font, Brushes.Black, 0, 0);
+                        SizeF sizeF = graphics.MeasureString("暂不支持该字库预览", font);
+                        bitmap = new Bitmap((int)sizeF.Width, (int)sizeF.Height);
+                        using (Graphics gra2 = Graphics.FromImage(bitmap))
+                        {
+                            gra2.SmoothingMode = SmoothingMode.HighQuality;
+                            gra2.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
+                            gra2.CompositingQuality = CompositingQuality.HighQuality;
+                            gra2.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAliasGridFit;
+                            gra2.DrawString("暂不支持该字库预览", font, Brushes.Black, 0, 0);
+                        }
                     }
                 }
             }
@@ -190,13 +194,18 @@ namespace selvoRix.ImageBuilder
 
             // adpi is the DPI of the screen device context. For example, a width of 400 at dpi 300
             // on a 96 DPI screen gives a bitmap 1250 pixels wide.
-            float adpi = Graphics.FromHwnd(IntPtr.Zero).DpiX;
+            float adpi;
+            using (var screen = Graphics.FromHwnd(IntPtr.Zero))
+            {
+                adpi = screen.DpiX;
+            }
             using (Bitmap bitmap = new Bitmap((int)(width * dpi / adpi), (int)(height * dpi / adpi)))
             {
                 // Setting the resolution makes point-sized text render at the target dpi, so the
                 // text keeps its proportion to the scaled canvas.
                 bitmap.SetResolution(dpi, dpi);
                 using (Graphics graphics = Graphics.FromImage(bitmap))
+                using (SolidBrush foreBrush = new SolidBrush(foreColor))
                 {
                     graphics.SmoothingMode = SmoothingMode.HighQuality;
                     graphics.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAliasGridFit;
@@ -209,16 +218,18 @@ namespace selvoRix.ImageBuilder
                         float firstY = ((bitmap.Height - firstText.Height - secondText.Height) / 2);
                         float secondX = ((bitmap.Width - secondText.Width) / 2);
                         float secondY = firstY + firstText.Height;
-                        graphics.DrawString("欣赏 从字体开始", font, new SolidBrush(foreColor), firstX, firstY);
-                        graphics.DrawString("Zalvera Cloud.", font, new SolidBrush(foreColor), secondX, secondY);
+                        graphics.DrawString("欣赏 从字体开始", font, foreBrush, firstX, firstY);
+                        graphics.DrawString("Zalvera Cloud.", font, foreBrush, secondX, secondY);
                     }
                     catch (Exception exp)
                     {
-                        var font = new Font("宋体", 22);
-                        SizeF sizeF = graphics.MeasureString("暂不支持该字库预览", font);
-                        float firstX = ((bitmap.Width - sizeF.Width) / 2);
-                        float firstY = ((bitmap.Height - sizeF.Height) / 2);
-                        graphics.DrawString("暂不支持该字库预览", font, new SolidBrush(foreColor), firstX, firstY);
+                        using (var font = new Font("宋体", 22))
+                        {
+                            SizeF sizeF = graphics.MeasureString("暂不支持该字库预览", font);
+                            float firstX = ((bitmap.Width - sizeF.Width) / 2);
+                            float firstY = ((bitmap.Height - sizeF.Height) / 2);
+                            graphics.DrawString("暂不支持该字库预览", font, foreBrush, firstX, firstY);
+                        }
                     }
                     graphics.Save();
                 }
@@ -295,7 +306,11 @@ namespace selvoRix.ImageBuilder
         {
             try
             {
-                float adpi = Graphics.FromHwnd(IntPtr.Zero).DpiX;
+                float adpi;
+                using (var screen = Graphics.FromHwnd(IntPtr.Zero))
+                {
+                    adpi = screen.DpiX;
+                }
                 var textSize = syneTia.DrawHelper.GetTextSize(previewText, font);
                 // A text size that scales below one pixel gives a zero dimension, and the Bitmap
                 // constructor rejects that with an exception.
@@ -336,7 +351,11 @@ namespace selvoRix.ImageBuilder
         {
             try
             {
-                float adpi = Graphics.FromHwnd(IntPtr.Zero).DpiX;
+                float adpi;
+                using (var screen = Graphics.FromHwnd(IntPtr.Zero))
+                {
+                    adpi = screen.DpiX;
+                }
                 var textSize = syneTia.DrawHelper.GetTextSize(previewText, font);
                 using (Bitmap bitmap = new Bitmap((int)(textSize.Width * dpi / adpi), (int)(textSize.Height * dpi / adpi)))
                 {
@@ -428,6 +447,10 @@ namespace selvoRix.ImageBuilder
                 using (Bitmap bitmap = new Bitmap(param.Width, param.Height))
                 {
                     using (Graphics graphics = Graphics.FromImage(bitmap))
+                    using (Pen framePen = new Pen(Color.FromArgb(240, 240, 240), 4))
+                    using (SolidBrush titleBrush = new SolidBrush(Color.FromArgb(39, 46, 76)))
+                    using (SolidBrush chineseBrush = new SolidBrush(Color.FromArgb(132, 132, 132)))
+                    using (SolidBrush englishBrush = new SolidBrush(Color.FromArgb(175, 175, 175)))
                     {
                         graphics.SmoothingMode = SmoothingMode.HighQuality;
                         graphics.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAliasGridFit;
@@ -435,27 +458,34 @@ namespace selvoRix.ImageBuilder
                         Rectangle backRectangle = new Rectangle(0, 0, 470, 145);
                         // The frame is inset by half the 4-pixel pen width so the whole stroke
                         // stays inside the 470x145 area.
-                        graphics.DrawRectangle(new Pen(Color.FromArgb(240, 240, 240), 4), backRectangle.Left + 2, backRectangle.Top + 2, backRectangle.Width - 4, backRectangle.Height - 4);
+                        graphics.DrawRectangle(framePen, backRectangle.Left + 2, backRectangle.Top + 2, backRectangle.Width - 4, backRectangle.Height - 4);
                         SizeF firstText = graphics.MeasureString(param.ProductSetName, fontL);
                         // The title is centred in the frame and then moved 10 pixels down.
-                        graphics.DrawString(param.ProductSetName, fontL, new SolidBrush(Color.FromArgb(39, 46, 76)), (backRectangle.Width - firstText.Width) / 2, (backRectangle.Height - firstText.Height) / 2 + 10);
+                        graphics.DrawString(param.ProductSetName, fontL, titleBrush, (backRectangle.Width - firstText.Width) / 2, (backRectangle.Height - firstText.Height) / 2 + 10);
                         SizeF secondText = graphics.MeasureString(param.PreviewTextCh, fontM);
-                        graphics.DrawString(param.PreviewTextCh, fontM, new SolidBrush(Color.FromArgb(132, 132, 132)), (bitmap.Width - secondText.Width) / 2, backRectangle.Bottom + 15);
+                        graphics.DrawString(param.PreviewTextCh, fontM, chineseBrush, (bitmap.Width - secondText.Width) / 2, backRectangle.Bottom + 15);
                         SizeF thirdText = graphics.MeasureString(param.PreviewTextEn, fontS);
                         // Shrinks the English line one pixel at a time until it fits within
                         // param.Width. If the size reaches zero or below, the Font constructor
-                        // throws, and that exception is rethrown below.
+                        // throws, and that exception is rethrown below. The loaded font is kept
+                        // until the line is drawn, as the smaller fonts use its family; each
+                        // smaller font is disposed when the next one replaces it.
+                        var loadedFontS = fontS;
                         while (thirdText.Width > param.Width)
                         {
                             float size = fontS.Size;
                             size--;
-                            fontS = new Font(fontS.FontFamily, size, GraphicsUnit.Pixel);
+                            var previousFontS = fontS;
+                            fontS = new Font(loadedFontS.FontFamily, size, GraphicsUnit.Pixel);
+                            if (previousFontS != loadedFontS)
+                                previousFontS.Dispose();
                             thirdText = graphics.MeasureString(param.PreviewTextEn, fontS);
                         }
-                        // The English line's y position is the frame bottom plus 34 plus its own
-                        // height. This places it below the Chinese line, which starts at the frame
-                        // bottom plus 15.
-                        graphics.DrawString(param.PreviewTextEn, fontS, new SolidBrush(Color.FromArgb(175, 175, 175)), (bitmap.Width - thirdText.Width) / 2, backRectangle.Bottom + 20 + thirdText.Height + 14);
+                        // The English line's y position is the frame bottom plus 34 plus the Chinese
+                        // line's height. This places it below the Chinese line, which starts at the
+                        // frame bottom plus 15.
+                        graphics.DrawString(param.PreviewTextEn, fontS, englishBrush, (bitmap.Width - thirdText.Width) / 2, backRectangle.Bottom + 20 + secondText.Height + 14);
+                        GC.KeepAlive(loadedFontS);
                         graphics.Save();
                     }
                     bitmap.Save(param.ImageFileName, ImageFormat.Png);
@@ -502,6 +532,8 @@ namespace selvoRix.ImageBuilder
                 using (Image image = Image.FromFile(param.BackImageFileName))
                 {
                     using (Graphics graphics = Graphics.FromImage(image))
+                    using (SolidBrush brushL = new SolidBrush(param.ColorL))
+                    using (SolidBrush brushS = new SolidBrush(param.ColorS))
                     {
                         graphics.SmoothingMode = SmoothingMode.HighQuality;
                         graphics.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAliasGridFit;
@@ -515,10 +547,11 @@ namespace selvoRix.ImageBuilder
                         SizeF firstText = graphics.MeasureString(param.TextL, fontL);
                         // The layout rectangle is exactly the measured size. The horizontal
                         // centring therefore comes from the x offset, not from the StringFormat.
-                        graphics.DrawString(param.TextL, fontL, new SolidBrush(param.ColorL), new RectangleF((image.Width - firstText.Width) / 2, 70, firstText.Width, firstText.Height), sf);
+                        graphics.DrawString(param.TextL, fontL, brushL, new RectangleF((image.Width - firstText.Width) / 2, 70, firstText.Width, firstText.Height), sf);
 
                         SizeF secondText = graphics.MeasureString(param.TextS, fontS);
-                        graphics.DrawString(param.TextS, fontS, new SolidBrush(param.ColorS), new RectangleF((image.Width - secondText.Width) / 2, 300, secondText.Width, secondText.Height), sf);
+                        graphics.DrawString(param.TextS, fontS, brushS, new RectangleF((image.Width - secondText.Width) / 2, 300, secondText.Width, secondText.Height), sf);
+                        sf.Dispose();
 
                         graphics.Save();
                     }

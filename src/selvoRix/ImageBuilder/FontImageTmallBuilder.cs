@@ -65,6 +65,7 @@ namespace selvoRix.ImageBuilder
                 using (Image image = Image.FromFile(param.BackImage1FileName))
                 {
                     using (Graphics graphics = Graphics.FromImage(image))
+                    using (SolidBrush textBrush = new SolidBrush(param.TextColor))
                     {
                         graphics.SmoothingMode = SmoothingMode.HighQuality;
                         graphics.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAliasGridFit;
@@ -77,7 +78,7 @@ namespace selvoRix.ImageBuilder
 
                         // Horizontal text is centred in a fixed box 300 pixels wide at (26, 173)
                         // that is one font line tall.
-                        graphics.DrawString(param.Text1L, font1L, new SolidBrush(param.TextColor), new RectangleF(26, 173, 300, font1L.Height), sf1);
+                        graphics.DrawString(param.Text1L, font1L, textBrush, new RectangleF(26, 173, 300, font1L.Height), sf1);
 
                         // DirectionVertical stacks the characters top to bottom. The box runs from
                         // y 49 to the bottom of the image and stops 61 pixels short of the right
@@ -87,7 +88,9 @@ namespace selvoRix.ImageBuilder
                             Alignment = StringAlignment.Near,
                             LineAlignment = StringAlignment.Far
                         };
-                        graphics.DrawString(param.Text1S, font1S, new SolidBrush(param.TextColor), new RectangleF(0, 49, image.Width - 61, image.Height - 49), sf2);
+                        graphics.DrawString(param.Text1S, font1S, textBrush, new RectangleF(0, 49, image.Width - 61, image.Height - 49), sf2);
+                        sf1.Dispose();
+                        sf2.Dispose();
                         graphics.Save();
                     }
                     // JPEG has no alpha channel, so any transparency in the template is lost.
@@ -104,12 +107,13 @@ namespace selvoRix.ImageBuilder
                 using (Image image = Image.FromFile(param.BackImage2FileName))
                 {
                     using (Graphics graphics = Graphics.FromImage(image))
+                    using (SolidBrush textBrush = new SolidBrush(param.TextColor))
                     {
                         graphics.SmoothingMode = SmoothingMode.HighQuality;
                         graphics.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAliasGridFit;
                         // With no StringFormat, the text wraps inside the 414x350 box from its
                         // top-left corner and is clipped at the box edges.
-                        graphics.DrawString(param.Text2, font2, new SolidBrush(param.TextColor), new RectangleF(43, 112, 414, 350));
+                        graphics.DrawString(param.Text2, font2, textBrush, new RectangleF(43, 112, 414, 350));
                         graphics.Save();
                     }
                     image.Save(param.Image2FileName, ImageFormat.Jpeg);
@@ -125,11 +129,12 @@ namespace selvoRix.ImageBuilder
                 using (Image image = Image.FromFile(param.BackImage3FileName))
                 {
                     using (Graphics graphics = Graphics.FromImage(image))
+                    using (SolidBrush textBrush = new SolidBrush(param.TextColor))
                     {
                         graphics.SmoothingMode = SmoothingMode.HighQuality;
                         graphics.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAliasGridFit;
                         // Uses the same box as the second template.
-                        graphics.DrawString(param.Text3, font3, new SolidBrush(param.TextColor), new RectangleF(43, 112, 414, 350));
+                        graphics.DrawString(param.Text3, font3, textBrush, new RectangleF(43, 112, 414, 350));
                         graphics.Save();
                     }
                     image.Save(param.Image3FileName, ImageFormat.Jpeg);
