@@ -233,16 +233,16 @@ namespace garraTec {
                         }
                         return "success: " + content;
                     case "powerpoint":
-                        var result1 = PowerPointManager.SetSelectionFont(info.FontNameInfo.FontFamily, out content);
-                        if (result1 != OfficeErrorType.None) {
-                            return string.Format("fail: {0}", result1);
+                        var powerPointResult = PowerPointManager.SetSelectionFont(info.FontNameInfo.FontFamily, out content);
+                        if (powerPointResult != OfficeErrorType.None) {
+                            return string.Format("fail: {0}", powerPointResult);
                         }
 
                         return "success: " + content;
                     case "wpsppt":
-                        var result2 = norriNiaWpsOfficeLibrary.WpsPowerPointManager.SetSelectionFont(info.FontNameInfo.FontFamily, out content);
-                        if (result2 != norriNiaWpsOfficeLibrary.WpsOfficeErrorType.None) {
-                            return string.Format("fail: {0}", result2);
+                        var wpsPptResult = norriNiaWpsOfficeLibrary.WpsPowerPointManager.SetSelectionFont(info.FontNameInfo.FontFamily, out content);
+                        if (wpsPptResult != norriNiaWpsOfficeLibrary.WpsOfficeErrorType.None) {
+                            return string.Format("fail: {0}", wpsPptResult);
                         }
                         return "success: " + content;
 
@@ -251,29 +251,29 @@ namespace garraTec {
                     case "photoshop":
                         // The Adobe applications except InDesign take the PostScript name, where
                         // the office applications take the family name.
-                        var result3 = solteNex.PhotoshopManager.SetSelectionFontByScript(info.FontNameInfo.PostScriptName, out content);
-                        if (result3 != solteNex.AdobeErrorType.None) {
-                            return string.Format("fail: {0}", result3);
+                        var photoshopResult = solteNex.PhotoshopManager.SetSelectionFontByScript(info.FontNameInfo.PostScriptName, out content);
+                        if (photoshopResult != solteNex.AdobeErrorType.None) {
+                            return string.Format("fail: {0}", photoshopResult);
                         }
                         return "success: " + content;
                     case "illustrator":
-                        var result4 = solteNex.IllustratorManager.SetSelectionFontByScript(info.FontNameInfo.PostScriptName, out content);
-                        if (result4 != solteNex.AdobeErrorType.None) {
-                            return string.Format("fail: {0}", result4);
+                        var illustratorResult = solteNex.IllustratorManager.SetSelectionFontByScript(info.FontNameInfo.PostScriptName, out content);
+                        if (illustratorResult != solteNex.AdobeErrorType.None) {
+                            return string.Format("fail: {0}", illustratorResult);
                         }
                         return "success: " + content;
                     case "indesign":
                         // InDesign gets family and style joined by a tab, for example
                         // "Arial\tBold".
-                        var result5 = solteNex.InDesignManager.SetSelectionFontByPostNameByscript(info.FontNameInfo.FontFamily + "\t" + info.FontNameInfo.FontSubfamily, out content);
-                        if (result5 != solteNex.AdobeErrorType.None) {
-                            return string.Format("fail: {0}", result5);
+                        var inDesignResult = solteNex.InDesignManager.SetSelectionFontByPostNameByscript(info.FontNameInfo.FontFamily + "\t" + info.FontNameInfo.FontSubfamily, out content);
+                        if (inDesignResult != solteNex.AdobeErrorType.None) {
+                            return string.Format("fail: {0}", inDesignResult);
                         }
                         return "success: " + content;
                     case "aftereffects":
-                        var result6 = solteNex.AfterfxManager.SetSelectionFontByPostNameByscript(info.FontNameInfo.PostScriptName, out content);
-                        if (result6 != solteNex.AdobeErrorType.None) {
-                            return string.Format("fail: {0}", result6);
+                        var afterEffectsResult = solteNex.AfterfxManager.SetSelectionFontByPostNameByscript(info.FontNameInfo.PostScriptName, out content);
+                        if (afterEffectsResult != solteNex.AdobeErrorType.None) {
+                            return string.Format("fail: {0}", afterEffectsResult);
                         }
                         return "success: " + content;
                         #endregion
@@ -282,9 +282,9 @@ namespace garraTec {
                         //coreldraw
                         #region coreldraw
                     case "coreldrw":
-                        var result7 = quameRo.CorelDrawManager.SetSelectionFontMultiVersion(info.FontNameInfo.FontFamily, out content);
-                        if (result7 != norriNiaCorelDrawCommonLibrary.CorelDrawErrorType.None) {
-                            return string.Format("fail: {0}", result7);
+                        var corelDrawResult = quameRo.CorelDrawManager.SetSelectionFontMultiVersion(info.FontNameInfo.FontFamily, out content);
+                        if (corelDrawResult != norriNiaCorelDrawCommonLibrary.CorelDrawErrorType.None) {
+                            return string.Format("fail: {0}", corelDrawResult);
                         }
                         return "success: " + content;
 
