@@ -118,8 +118,8 @@ namespace garraTec {
                         // was not registered.
                         if (result == 0) {
                             isError = true;
-                            var errorI = FontApi.GetLastError();
-                            Console.WriteLine("Regist Font Failed:" + i + "||" + errorI + "||" + fileName);
+                            var lastError = FontApi.GetLastError();
+                            Console.WriteLine("Regist Font Failed:" + i + "||" + lastError + "||" + fileName);
                             // Failures are reported by index, e.g. failures at 1 and 3 give
                             // "fail:|1|3"; an exception on an item sets isError but adds no index.
                             errorMsg += "|" + i;
@@ -180,8 +180,8 @@ namespace garraTec {
                         var result = FontApi.RemoveFontResource(fileName);
                         if (result == 0) {
                             isError = true;
-                            var errorI = FontApi.GetLastError();
-                            Console.WriteLine("UnRegist Font Failed:" + i + "||" + errorI + "||" + fileName);
+                            var lastError = FontApi.GetLastError();
+                            Console.WriteLine("UnRegist Font Failed:" + i + "||" + lastError + "||" + fileName);
                             errorMsg += "|" + i;
                         }
                     }
