@@ -22,11 +22,11 @@ namespace syreRix {
                 return;
             }
             try {
-                object start = Missing.Value;
-                object end = Missing.Value;
-                object Visible = Missing.Value;
-                object newTem = Missing.Value;
-                app.Documents.Add(ref start, ref end, ref Visible, ref newTem);
+                object template = Missing.Value;
+                object newTemplate = Missing.Value;
+                object documentType = Missing.Value;
+                object visible = Missing.Value;
+                app.Documents.Add(ref template, ref newTemplate, ref documentType, ref visible);
             } catch (Exception e) {
                 Console.WriteLine(e.Message);
             }
