@@ -336,30 +336,30 @@ namespace solteNex
         /// </summary>
         public static List<string> GetPhotoshopExeFileNameList()
         {
-            var list = new List<string>();
-            var array = Directory.Exists(@"C:\Program Files\Adobe") ? Directory.GetDirectories(@"C:\Program Files\Adobe", "*Photoshop*") : new string[0];
+            var exeFileNames = new List<string>();
+            var photoshopFolders = Directory.Exists(@"C:\Program Files\Adobe") ? Directory.GetDirectories(@"C:\Program Files\Adobe", "*Photoshop*") : new string[0];
 
-            if (array.Length != 0)
+            if (photoshopFolders.Length != 0)
             {
-                foreach (var item in array)
+                foreach (var item in photoshopFolders)
                 {
                     var files = System.IO.Directory.GetFiles(item, "Photoshop.exe");
-                    list.AddRange(files);
+                    exeFileNames.AddRange(files);
                 }
             }
 
-            array = Directory.Exists(@"C:\Program Files (x86)\Adobe") ? Directory.GetDirectories(@"C:\Program Files (x86)\Adobe", "*Photoshop*") : new string[0];
+            photoshopFolders = Directory.Exists(@"C:\Program Files (x86)\Adobe") ? Directory.GetDirectories(@"C:\Program Files (x86)\Adobe", "*Photoshop*") : new string[0];
 
-            if (array.Length != 0)
+            if (photoshopFolders.Length != 0)
             {
-                foreach (var item in array)
+                foreach (var item in photoshopFolders)
                 {
                     var files = System.IO.Directory.GetFiles(item, "Photoshop.exe");
-                    list.AddRange(files);
+                    exeFileNames.AddRange(files);
                 }
             }
 
-            return list;
+            return exeFileNames;
         }
 
         #region private
