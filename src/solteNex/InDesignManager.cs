@@ -15,7 +15,7 @@ namespace solteNex
         public static AdobeErrorType SetSelectionFontByPostNameByscript(string fontPostName, out string content)
         {
             content = "";
-            var type = "InDesign.Application";
+            var progId = "InDesign.Application";
             var exePath = ProcessManager.GetProcessExecutablePath("InDesign");
 
             if (string.IsNullOrWhiteSpace(exePath))
@@ -26,23 +26,23 @@ namespace solteNex
             // other path keeps the version-less "InDesign.Application".
             if (exePath.Contains("2020"))
             {
-                type = "InDesign.Application.2020";
+                progId = "InDesign.Application.2020";
             }
 
             if (exePath.Contains("2019"))
             {
-                type = "InDesign.Application.CC.2019";
+                progId = "InDesign.Application.CC.2019";
             }
 
             if (exePath.Contains("2018"))
             {
-                type = "InDesign.Application.CC.2018";
+                progId = "InDesign.Application.CC.2018";
             }
 
             var vbsPath = ApplicationManager.ApplicationDataPath + "runScript.vbs";
             var jsxPath = ApplicationManager.ApplicationDataPath + "app.jsx";
             var sb = new StringBuilder();
-            sb.AppendLine("Set myInDesign = CreateObject(\"" + type + "\")");
+            sb.AppendLine("Set myInDesign = CreateObject(\"" + progId + "\")");
             sb.AppendLine("myTestJavaScript = \"" + jsxPath + "\"");
             // The numeric argument is passed to DoScript as its script-language value; the script
             // path is the JSX file written below.
