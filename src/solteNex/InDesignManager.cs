@@ -117,7 +117,7 @@ namespace solteNex
             }
             catch (Exception ex)
             {
-                content = ex.Message.ToString();
+                content = ex.Message;
                 return AdobeErrorType.FontError;
             }
         }

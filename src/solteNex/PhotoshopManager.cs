@@ -296,7 +296,7 @@ namespace solteNex
 
                             // The file is written with writeln; the text is trimmed when read, so
                             // the trailing comma leaves one empty piece.
-                            var fontNameList = TxtFileReaderWriter.GetStringFromFile(logFileName, false, Encoding.UTF8).Split(',').ToList().Distinct().
+                            var fontNameList = TxtFileReaderWriter.GetStringFromFile(logFileName, false, Encoding.UTF8).Split(',').Distinct().
                                 ToList();
 
                             // Drops the single empty entry that the trailing comma produces;
