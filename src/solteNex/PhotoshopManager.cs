@@ -370,17 +370,17 @@ namespace solteNex
         /// </summary>
         private static Application GetCurrentProcess()
         {
-            Application _application = null;
+            Application application = null;
             try
             {
-                _application = (Application)Marshal.GetActiveObject("Photoshop.Application");
+                application = (Application)Marshal.GetActiveObject("Photoshop.Application");
             }
             catch (Exception ex)
             {
                 Console.WriteLine(ex.Message);
             }
 
-            return _application;
+            return application;
         }
 
         private static TextFont GetTextFontByFamily(Application application, string familyName)
