@@ -313,11 +313,11 @@ namespace garraTec {
                 // Family names come from GDI+, so a file is kept only if its title contains one of
                 // them as a substring.
                 List<string> installedFonts = new System.Drawing.Text.InstalledFontCollection().Families.Select((fontFamily) => (fontFamily.Name)).ToList<string>();
-                var list = Directory.GetFiles(fontsPath).ToList();
+                var fontFiles = Directory.GetFiles(fontsPath).ToList();
                 // Sorting by path keeps the output order stable between calls.
-                list.Sort();
+                fontFiles.Sort();
                 //遍历所有的字体
-                foreach (var curFontFile in list) {
+                foreach (var curFontFile in fontFiles) {
                     var fileExt = System.IO.Path.GetExtension(curFontFile);
                     if (fileExt != null) {
                         if (fileExt.ToUpper() == ".TTF" || fileExt.ToUpper() == ".OTF") {
