@@ -45,7 +45,7 @@ namespace garraTec {
 
 
                 //获取cmd窗口的输出信息
-                string output = cmd.StandardOutput.ReadToEnd();//获取输出信息
+                cmd.StandardOutput.ReadToEnd();//获取输出信息
                 // Output must be drained before waiting, or a full stdout pipe could block cmd and
                 // the wait would never return.
                 cmd.WaitForExit();//等待程序执行完退出进程
