@@ -1,0 +1,13 @@
+using System.Collections.Generic;
+
+namespace selvoRix
+{
+    /// <summary>
+    /// Font register dictionary
+    /// </summary>
+    [System.Runtime.InteropServices.ComVisible(false)]
+    public class FontRegisterDic : Dictionary<string, FontRegisterItem>
+    {
+        
+    }
+}
