@@ -26,7 +26,7 @@ namespace selvoRix
             try
             {
                 FontApi.RemoveFontResource(fileName); //remove font from the system font resource table
-                FontApi.PostMessage(0xFFFF, 0x1d, 0, 0);
+                FontApi.PostMessage(FontApi.HWND_BROADCAST, FontApi.WM_FONTCHANGE, 0, 0);
                 FontRegisterReaderWriter.DeleteFontRegister(registerKey);
                 return true;
             }
