@@ -134,8 +134,8 @@ namespace selvoRix.ImageBuilder
                 {
                     var font = FontLoader.GetFontByFile(fontFileName, emSize, GraphicsUnit.Point);
                     SizeF[] sizeF = new SizeF[drawLines.Length];
-                    float[] heights = new float[drawLines.Length];
-                    float[] widths = new float[drawLines.Length];
+                    float[] xOffsets = new float[drawLines.Length];
+                    float[] yOffsets = new float[drawLines.Length];
                     for (int i = 0; i < drawLines.Length; i++)
                     {
                         sizeF[i] = graphics.MeasureString(drawLines[i], font);
@@ -143,19 +143,19 @@ namespace selvoRix.ImageBuilder
                     // This is the total height of the block, so the group is centred as a whole
                     // rather than line by line.
                     float h = sizeF.Sum(size => size.Height);
-                    // Despite their names, heights holds each line's x offset and widths holds its
+                    // xOffsets holds each line's x offset and yOffsets holds its
                     // y offset. For example, on a 400x200 canvas, lines measuring 300x40 and
                     // 200x40 get x 50 and 100, and y 60 and 100.
-                    heights[0] = (bitmap.Width - sizeF[0].Width) / 2;
-                    widths[0] = (bitmap.Height - h) / 2;
+                    xOffsets[0] = (bitmap.Width - sizeF[0].Width) / 2;
+                    yOffsets[0] = (bitmap.Height - h) / 2;
                     for (int i = 1; i < sizeF.Length; i++)
                     {
-                        heights[i] = (bitmap.Width - sizeF[i].Width) / 2;
-                        widths[i] = widths[i - 1] + sizeF[i - 1].Height;
+                        xOffsets[i] = (bitmap.Width - sizeF[i].Width) / 2;
+                        yOffsets[i] = yOffsets[i - 1] + sizeF[i - 1].Height;
                     }
                     for (int i = 0; i < drawLines.Length; i++)
                     {
-                        graphics.DrawString(drawLines[i], font, Brushes.Black, heights[i], widths[i]);
+                        graphics.DrawString(drawLines[i], font, Brushes.Black, xOffsets[i], yOffsets[i]);
                     }
                 }
                 catch (Exception exp)
