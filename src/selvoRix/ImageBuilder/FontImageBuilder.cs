@@ -52,20 +52,20 @@ namespace selvoRix.ImageBuilder
                 {
                     var font = FontLoader.GetFontByFile(fontFileName, emSize, GraphicsUnit.Point);
                     SizeF[] sizeF = new SizeF[drawLines.Length];
-                    float[] hegihts = new float[drawLines.Length];
+                    float[] yOffsets = new float[drawLines.Length];
                     for (int i = 0; i < drawLines.Length; i++)
                     {
                         sizeF[i] = graphics.MeasureString(drawLines[i], font);
                     }
-                    // hegihts holds each line's y offset, which is the sum of the heights of all
+                    // yOffsets holds each line's y offset, which is the sum of the heights of all
                     // earlier lines. For example, measured heights 30, 28 and 28 give offsets 0,
                     // 30 and 58, and a total height of 86.
-                    hegihts[0] = 0;
+                    yOffsets[0] = 0;
                     float w = sizeF[0].Width;
                     float h = sizeF[0].Height;
                     for (int i = 1; i < sizeF.Length; i++)
                     {
-                        hegihts[i] = h;
+                        yOffsets[i] = h;
                         w = Math.Max(w, sizeF[i].Width);
                         h += sizeF[i].Height;
                     }
@@ -80,7 +80,7 @@ namespace selvoRix.ImageBuilder
                         gra2.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAliasGridFit;
                         for (int i = 0; i < drawLines.Length; i++)
                         {
-                            gra2.DrawString(drawLines[i], font, Brushes.Black, 0, hegihts[i]);
+                            gra2.DrawString(drawLines[i], font, Brushes.Black, 0, yOffsets[i]);
                         }
                     }
                 }
