@@ -72,15 +72,15 @@ namespace selvoRix.ImageBuilder
                     // Math.Ceiling rounds up, so a 120.3 x 86.2 measurement becomes a 121 x 87
                     // bitmap and the last fractional pixel of a glyph is kept.
                     bitmap = new Bitmap((int)Math.Ceiling(w), (int)Math.Ceiling(h));
-                    using (Graphics gra2 = Graphics.FromImage(bitmap))
+                    using (Graphics bitmapGraphics = Graphics.FromImage(bitmap))
                     {
-                        gra2.SmoothingMode = SmoothingMode.HighQuality;
-                        gra2.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
-                        gra2.CompositingQuality = CompositingQuality.HighQuality;
-                        gra2.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAliasGridFit;
+                        bitmapGraphics.SmoothingMode = SmoothingMode.HighQuality;
+                        bitmapGraphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
+                        bitmapGraphics.CompositingQuality = CompositingQuality.HighQuality;
+                        bitmapGraphics.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAliasGridFit;
                         for (int i = 0; i < drawLines.Length; i++)
                         {
-                            gra2.DrawString(drawLines[i], font, Brushes.Black, 0, yOffsets[i]);
+                            bitmapGraphics.DrawString(drawLines[i], font, Brushes.Black, 0, yOffsets[i]);
                         }
                     }
                 }
@@ -93,13 +93,13 @@ namespace selvoRix.ImageBuilder
                     {
                         SizeF sizeF = graphics.MeasureString("暂不支持该字库预览", font);
                         bitmap = new Bitmap((int)sizeF.Width, (int)sizeF.Height);
-                        using (Graphics gra2 = Graphics.FromImage(bitmap))
+                        using (Graphics bitmapGraphics = Graphics.FromImage(bitmap))
                         {
-                            gra2.SmoothingMode = SmoothingMode.HighQuality;
-                            gra2.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
-                            gra2.CompositingQuality = CompositingQuality.HighQuality;
-                            gra2.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAliasGridFit;
-                            gra2.DrawString("暂不支持该字库预览", font, Brushes.Black, 0, 0);
+                            bitmapGraphics.SmoothingMode = SmoothingMode.HighQuality;
+                            bitmapGraphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
+                            bitmapGraphics.CompositingQuality = CompositingQuality.HighQuality;
+                            bitmapGraphics.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAliasGridFit;
+                            bitmapGraphics.DrawString("暂不支持该字库预览", font, Brushes.Black, 0, 0);
                         }
                     }
                 }
@@ -394,9 +394,9 @@ namespace selvoRix.ImageBuilder
         public float GetOptimalEmSize(string text, Font font, Size imageSize)
         {
             float emSize = font.Size;
-            using (Bitmap gg = new Bitmap(imageSize.Width, imageSize.Height))
+            using (Bitmap measuringBitmap = new Bitmap(imageSize.Width, imageSize.Height))
             {
-                using (Graphics graphics = Graphics.FromImage(gg))
+                using (Graphics graphics = Graphics.FromImage(measuringBitmap))
                 {
                     SizeF size = graphics.MeasureString(text, font);
                     float xRate = imageSize.Width / size.Width;
