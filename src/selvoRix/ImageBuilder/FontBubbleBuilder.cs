@@ -42,12 +42,12 @@ namespace selvoRix.ImageBuilder
 
             // Width and Radius are in screen pixels and are scaled to the target Dpi. For example,
             // 300 / 96 gives a scale of 3.125.
-            float dpi;
+            float screenDpi;
             using (var screen = Graphics.FromHwnd(IntPtr.Zero))
             {
-                dpi = screen.DpiX;
+                screenDpi = screen.DpiX;
             }
-            var scale = param.Dpi / dpi;
+            var scale = param.Dpi / screenDpi;
 
             // Text wraps inside the width minus two radii on each side, the same inset used by the
             // DrawString rectangle below.

@@ -192,14 +192,14 @@ namespace selvoRix.ImageBuilder
             if (!File.Exists(fontFileName))
                 throw new Exception(string.Format("file does not exist: {0}", fontFileName));
 
-            // adpi is the DPI of the screen device context. For example, a width of 400 at dpi 300
+            // screenDpi is the DPI of the screen device context. For example, a width of 400 at dpi 300
             // on a 96 DPI screen gives a bitmap 1250 pixels wide.
-            float adpi;
+            float screenDpi;
             using (var screen = Graphics.FromHwnd(IntPtr.Zero))
             {
-                adpi = screen.DpiX;
+                screenDpi = screen.DpiX;
             }
-            using (Bitmap bitmap = new Bitmap((int)(width * dpi / adpi), (int)(height * dpi / adpi)))
+            using (Bitmap bitmap = new Bitmap((int)(width * dpi / screenDpi), (int)(height * dpi / screenDpi)))
             {
                 // Setting the resolution makes point-sized text render at the target dpi, so the
                 // text keeps its proportion to the scaled canvas.
@@ -306,15 +306,15 @@ namespace selvoRix.ImageBuilder
         {
             try
             {
-                float adpi;
+                float screenDpi;
                 using (var screen = Graphics.FromHwnd(IntPtr.Zero))
                 {
-                    adpi = screen.DpiX;
+                    screenDpi = screen.DpiX;
                 }
                 var textSize = syneTia.DrawHelper.GetTextSize(previewText, font);
                 // A text size that scales below one pixel gives a zero dimension, and the Bitmap
                 // constructor rejects that with an exception.
-                using (Bitmap bitmap = new Bitmap((int)(textSize.Width * dpi / adpi), (int)(textSize.Height * dpi / adpi)))
+                using (Bitmap bitmap = new Bitmap((int)(textSize.Width * dpi / screenDpi), (int)(textSize.Height * dpi / screenDpi)))
                 {
                     bitmap.SetResolution(dpi, dpi);
                     using (Graphics graphics = Graphics.FromImage(bitmap))
@@ -351,13 +351,13 @@ namespace selvoRix.ImageBuilder
         {
             try
             {
-                float adpi;
+                float screenDpi;
                 using (var screen = Graphics.FromHwnd(IntPtr.Zero))
                 {
-                    adpi = screen.DpiX;
+                    screenDpi = screen.DpiX;
                 }
                 var textSize = syneTia.DrawHelper.GetTextSize(previewText, font);
-                using (Bitmap bitmap = new Bitmap((int)(textSize.Width * dpi / adpi), (int)(textSize.Height * dpi / adpi)))
+                using (Bitmap bitmap = new Bitmap((int)(textSize.Width * dpi / screenDpi), (int)(textSize.Height * dpi / screenDpi)))
                 {
                     bitmap.SetResolution(dpi, dpi);
                     using (Graphics graphics = Graphics.FromImage(bitmap))
