@@ -74,12 +74,12 @@ namespace selvoRix.ImageBuilder
 
                 // The bubble is inset one radius from every edge, leaving room for the tail and
                 // the border pen.
-                using (var bubblePath1 = CreateBubblePath(new Rectangle((int)(param.Radius * scale), (int)(param.Radius * scale), (int)(imageResult.Width - 2 * param.Radius * scale), (int)(imageResult.Height - 2 * param.Radius * scale)), (int)(param.Radius * scale)))
+                using (var bubblePath = CreateBubblePath(new Rectangle((int)(param.Radius * scale), (int)(param.Radius * scale), (int)(imageResult.Width - 2 * param.Radius * scale), (int)(imageResult.Height - 2 * param.Radius * scale)), (int)(param.Radius * scale)))
                 using (var bubbleBrush = new SolidBrush(Color.FromArgb(161, 228, 87)))
                 using (var bubblePen = new Pen(Color.FromArgb(138, 174, 102), 5.0f))
                 {
-                    imageResultGrahic.FillPath(bubbleBrush, bubblePath1);
-                    imageResultGrahic.DrawPath(bubblePen, bubblePath1);
+                    imageResultGrahic.FillPath(bubbleBrush, bubblePath);
+                    imageResultGrahic.DrawPath(bubblePen, bubblePath);
                 }
 
                 imageResultGrahic.DrawString(param.Text, textFont, Brushes.Black, new RectangleF(2 * param.Radius * scale, 2 * param.Radius * scale, imageResult.Width - 4 * param.Radius * scale, imageResult.Height - 4 * param.Radius * scale));
