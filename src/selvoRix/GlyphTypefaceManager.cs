@@ -187,15 +187,15 @@ namespace selvoRix
             Console.WriteLine(glyphTypeface.CharacterToGlyphMap);
             //此处为 GlyphTypeface 对象 可以理解为 字型 也就是微软字体中 在 Windows.Media.GlyphTypeface程序中所见各字体下
             //的 Regular  Italic   Bold 等 每个行为 都是一个实例化的 GlyphTypeface 对象
-            var 方式1buchong = glyphTypeface.GetGlyphOutline(60, 32, 32);
-            Console.WriteLine(方式1buchong);
+            var glyphOutline = glyphTypeface.GetGlyphOutline(60, 32, 32);
+            Console.WriteLine(glyphOutline);
             //此处为绘图声明 Visual 相当于 GDI中的DC  WPF中的视觉类型 作用都差不多 一个绘图板 用来绘制内容
 
             var drawingVisual = new System.Windows.Media.DrawingVisual();
             var dc = drawingVisual.RenderOpen();
 
             //DrawingContext 有DrawGeometry的方法,  提供 (画刷名 Brush/  Pen/ 几何对象)   参数
-            dc.DrawGeometry(System.Windows.Media.Brushes.Azure, new System.Windows.Media.Pen(System.Windows.Media.Brushes.Black, 5), 方式1buchong);
+            dc.DrawGeometry(System.Windows.Media.Brushes.Azure, new System.Windows.Media.Pen(System.Windows.Media.Brushes.Black, 5), glyphOutline);
         }
 
 
