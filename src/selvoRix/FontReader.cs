@@ -710,12 +710,11 @@ namespace selvoRix
                 for (int i = 0; i < maxpTable.numGlyphs; i++)
                 {
                     fs.Read(buffer, 0, 4);
-                    int tempOffset = (int)BitConverter.ToUInt32(buffer.Reverse().ToArray(), 0);
-                    locaTable.Add(new LocaTableItem { offset = tempOffset });
+                    locaTable.Add(new LocaTableItem { offset = (int)BitConverter.ToUInt32(buffer.Reverse().ToArray(), 0) });
                     if (i > 0)
                         locaTable[i - 1].length = locaTable[i].offset - locaTable[i - 1].offset;
                 }
-                locaTable.Last().length = (int)tableDirectoryItem.length - (int)locaTable.Last().offset;
+                locaTable.Last().length = (int)tableDirectoryItem.length - locaTable.Last().offset;
             }
             else
             {
@@ -728,7 +727,7 @@ namespace selvoRix
                     if (i > 0)
                         locaTable[i - 1].length = locaTable[i].offset - locaTable[i - 1].offset;
                 }
-                locaTable.Last().length = (int)tableDirectoryItem.length - (int)locaTable.Last().offset;
+                locaTable.Last().length = (int)tableDirectoryItem.length - locaTable.Last().offset;
             }
             return locaTable;
         }
@@ -786,7 +785,7 @@ namespace selvoRix
 
                 byte[] temp = new byte[nameRecord.stringLength];
                 fs.Seek(tableDirectoryItem.offset + nameHeader.storageOffset + nameRecord.stringOffset, SeekOrigin.Begin);
-                fs.Read(temp, 0, (int)nameRecord.stringLength);
+                fs.Read(temp, 0, nameRecord.stringLength);
                 if (nameRecord.platformID == 0)
                 {
                     nameRecord.nameString = Encoding.BigEndianUnicode.GetString(temp);
