@@ -533,7 +533,7 @@ namespace selvoRix
             }
             var glyfTableItem = new GlyfTableItem();
             glyfTableItem.GlyfTableItemHead = locaTableItem.length > 0 ? GetGlyfTableItemHead(fs) : new GlyfTableItemHead();
-            glyfTableItem.GlyfTableItemBody = glyfTableItem.GlyfTableItemHead.numberOfContours > 0 ? GetGlyfTableItembody(fs, glyfTableItem.GlyfTableItemHead) : new GlyfTableItemBody();
+            glyfTableItem.GlyfTableItemBody = glyfTableItem.GlyfTableItemHead.numberOfContours > 0 ? GetGlyfTableItemBody(fs, glyfTableItem.GlyfTableItemHead) : new GlyfTableItemBody();
             return glyfTableItem;
         }
         GlyfTableItemHead GetGlyfTableItemHead(Stream fs)
@@ -556,7 +556,7 @@ namespace selvoRix
             glyfTableItemHead.yMax = BitConverter.ToInt16(buffer.Reverse().ToArray(), 0);
             return glyfTableItemHead;
         }
-        GlyfTableItemBody GetGlyfTableItembody(Stream fs, GlyfTableItemHead glyfTableItemHead)
+        GlyfTableItemBody GetGlyfTableItemBody(Stream fs, GlyfTableItemHead glyfTableItemHead)
         {
             if (fs == null || fs.Length == 0)
             {
@@ -783,20 +783,20 @@ namespace selvoRix
                 nameRecord.stringOffset = BitConverter.ToUInt16(buffer.Reverse().ToArray(), 0);
                 var position = fs.Position;
 
-                byte[] temp = new byte[nameRecord.stringLength];
+                byte[] stringBytes = new byte[nameRecord.stringLength];
                 fs.Seek(tableDirectoryItem.offset + nameHeader.storageOffset + nameRecord.stringOffset, SeekOrigin.Begin);
-                fs.Read(temp, 0, nameRecord.stringLength);
+                fs.Read(stringBytes, 0, nameRecord.stringLength);
                 if (nameRecord.platformID == 0)
                 {
-                    nameRecord.nameString = Encoding.BigEndianUnicode.GetString(temp);
+                    nameRecord.nameString = Encoding.BigEndianUnicode.GetString(stringBytes);
                 }
                 else if (nameRecord.platformID == 1)
                 {
-                    nameRecord.nameString = Encoding.Default.GetString(temp);
+                    nameRecord.nameString = Encoding.Default.GetString(stringBytes);
                 }
                 else if (nameRecord.platformID == 3)
                 {
-                    nameRecord.nameString = Encoding.BigEndianUnicode.GetString(temp);
+                    nameRecord.nameString = Encoding.BigEndianUnicode.GetString(stringBytes);
                 }
                 fs.Seek(position, SeekOrigin.Begin);
                 nameTable.NameRecords.Add(nameRecord);
