@@ -73,7 +73,7 @@ namespace selvoRix
                     {
                         imageResultGrahic.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
 
-                        var brushToDraw = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromRgb(foreColor.R, foreColor.G, foreColor.B)); ;
+                        var brushToDraw = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromRgb(foreColor.R, foreColor.G, foreColor.B));
                         var penToDraw = new System.Windows.Media.Pen();
                         //Create the geometry to draw
                         var geometry = _glyphTypeface.GetGlyphOutline(glyphIndex, fontSize, 1);
@@ -267,7 +267,7 @@ namespace selvoRix
                         imageResultGrahic.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
 
                         var width = 0;
-                        var brushToDraw = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromRgb(foreColor.R, foreColor.G, foreColor.B)); ;
+                        var brushToDraw = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromRgb(foreColor.R, foreColor.G, foreColor.B));
                         var penToDraw = new System.Windows.Media.Pen();
                         foreach (var glyphIndex in glyphIndexList)
                         {
@@ -361,7 +361,7 @@ namespace selvoRix
                         imageResultGrahic.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
 
                         var width = 0;
-                        var brushToDraw = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromRgb(foreColor.R, foreColor.G, foreColor.B)); ;
+                        var brushToDraw = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromRgb(foreColor.R, foreColor.G, foreColor.B));
                         var penToDraw = new System.Windows.Media.Pen();
                         foreach (var glyphIndex in glyphIndexList)
                         {
