@@ -143,13 +143,13 @@ namespace selvoRix
                 var glyphIndexList = new List<ushort>();
                 byte[] b = System.Text.Encoding.Unicode.GetBytes(desString);
                 char[] chars = System.Text.Encoding.Unicode.GetChars(b);
-                foreach (var t in chars)
+                foreach (var character in chars)
                 {
-                    int i = Convert.ToInt32(t);
+                    int codePoint = Convert.ToInt32(character);
 
-                    if (glyphTypeface.CharacterToGlyphMap.ContainsKey(i))
+                    if (glyphTypeface.CharacterToGlyphMap.ContainsKey(codePoint))
                     {
-                        ushort glyphIndex = glyphTypeface.CharacterToGlyphMap[i];
+                        ushort glyphIndex = glyphTypeface.CharacterToGlyphMap[codePoint];
                         glyphIndexList.Add(glyphIndex);
                     }
                 }
@@ -428,13 +428,13 @@ namespace selvoRix
             var glyphIndexList = new List<ushort>();
             byte[] b = System.Text.Encoding.Unicode.GetBytes(glyphText);
             char[] chars = System.Text.Encoding.Unicode.GetChars(b);
-            foreach (var t in chars)
+            foreach (var character in chars)
             {
-                int i = Convert.ToInt32(t);
+                int codePoint = Convert.ToInt32(character);
 
-                if (glyphTypeface.CharacterToGlyphMap.ContainsKey(i))
+                if (glyphTypeface.CharacterToGlyphMap.ContainsKey(codePoint))
                 {
-                    ushort glyphIndex = glyphTypeface.CharacterToGlyphMap[i];
+                    ushort glyphIndex = glyphTypeface.CharacterToGlyphMap[codePoint];
                     glyphIndexList.Add(glyphIndex);
                 }
             }
