@@ -42,12 +42,12 @@ namespace selvoRix.ImageBuilder
 
             // Width and Radius are in screen pixels and are scaled to the target Dpi. For example,
             // 300 / 96 gives a scale of 3.125.
-            float dpi;
+            float screenDpi;
             using (var screen = Graphics.FromHwnd(IntPtr.Zero))
             {
-                dpi = screen.DpiX;
+                screenDpi = screen.DpiX;
             }
-            var scale = param.Dpi / dpi;
+            var scale = param.Dpi / screenDpi;
 
             // Text wraps inside the width minus two radii on each side, the same inset used by the
             // DrawString rectangle below.
@@ -74,12 +74,12 @@ namespace selvoRix.ImageBuilder
 
                 // The bubble is inset one radius from every edge, leaving room for the tail and
                 // the border pen.
-                using (var bubblePath1 = CreateBubblePath(new Rectangle((int)(param.Radius * scale), (int)(param.Radius * scale), (int)(imageResult.Width - 2 * param.Radius * scale), (int)(imageResult.Height - 2 * param.Radius * scale)), (int)(param.Radius * scale)))
+                using (var bubblePath = CreateBubblePath(new Rectangle((int)(param.Radius * scale), (int)(param.Radius * scale), (int)(imageResult.Width - 2 * param.Radius * scale), (int)(imageResult.Height - 2 * param.Radius * scale)), (int)(param.Radius * scale)))
                 using (var bubbleBrush = new SolidBrush(Color.FromArgb(161, 228, 87)))
                 using (var bubblePen = new Pen(Color.FromArgb(138, 174, 102), 5.0f))
                 {
-                    imageResultGrahic.FillPath(bubbleBrush, bubblePath1);
-                    imageResultGrahic.DrawPath(bubblePen, bubblePath1);
+                    imageResultGrahic.FillPath(bubbleBrush, bubblePath);
+                    imageResultGrahic.DrawPath(bubblePen, bubblePath);
                 }
 
                 imageResultGrahic.DrawString(param.Text, textFont, Brushes.Black, new RectangleF(2 * param.Radius * scale, 2 * param.Radius * scale, imageResult.Width - 4 * param.Radius * scale, imageResult.Height - 4 * param.Radius * scale));
@@ -123,26 +123,5 @@ namespace selvoRix.ImageBuilder
             return gp;
         }
 
-    }
-
-    [System.Runtime.InteropServices.ComVisible(false)]
-    public class FontBubbleBuilderParam
-    {
-        /// <summary>
-        /// Width and Radius are in screen pixels. BuildFontBubble scales them by Dpi divided by the
-        /// screen's DPI.
-        /// </summary>
-        public string FontFileName { set; get; }
-
-        public int Width { set; get; }
-
-        
-        public int Radius { set; get; }
-
-        public string Text { set; get; }
-
-        public float EmSize { set; get; }
-
-        public float Dpi { set; get; }
     }
 }

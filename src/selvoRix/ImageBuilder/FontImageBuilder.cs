@@ -52,35 +52,35 @@ namespace selvoRix.ImageBuilder
                 {
                     var font = FontLoader.GetFontByFile(fontFileName, emSize, GraphicsUnit.Point);
                     SizeF[] sizeF = new SizeF[drawLines.Length];
-                    float[] hegihts = new float[drawLines.Length];
+                    float[] yOffsets = new float[drawLines.Length];
                     for (int i = 0; i < drawLines.Length; i++)
                     {
                         sizeF[i] = graphics.MeasureString(drawLines[i], font);
                     }
-                    // hegihts holds each line's y offset, which is the sum of the heights of all
+                    // yOffsets holds each line's y offset, which is the sum of the heights of all
                     // earlier lines. For example, measured heights 30, 28 and 28 give offsets 0,
                     // 30 and 58, and a total height of 86.
-                    hegihts[0] = 0;
+                    yOffsets[0] = 0;
                     float w = sizeF[0].Width;
                     float h = sizeF[0].Height;
                     for (int i = 1; i < sizeF.Length; i++)
                     {
-                        hegihts[i] = h;
+                        yOffsets[i] = h;
                         w = Math.Max(w, sizeF[i].Width);
                         h += sizeF[i].Height;
                     }
                     // Math.Ceiling rounds up, so a 120.3 x 86.2 measurement becomes a 121 x 87
                     // bitmap and the last fractional pixel of a glyph is kept.
                     bitmap = new Bitmap((int)Math.Ceiling(w), (int)Math.Ceiling(h));
-                    using (Graphics gra2 = Graphics.FromImage(bitmap))
+                    using (Graphics bitmapGraphics = Graphics.FromImage(bitmap))
                     {
-                        gra2.SmoothingMode = SmoothingMode.HighQuality;
-                        gra2.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
-                        gra2.CompositingQuality = CompositingQuality.HighQuality;
-                        gra2.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAliasGridFit;
+                        bitmapGraphics.SmoothingMode = SmoothingMode.HighQuality;
+                        bitmapGraphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
+                        bitmapGraphics.CompositingQuality = CompositingQuality.HighQuality;
+                        bitmapGraphics.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAliasGridFit;
                         for (int i = 0; i < drawLines.Length; i++)
                         {
-                            gra2.DrawString(drawLines[i], font, Brushes.Black, 0, hegihts[i]);
+                            bitmapGraphics.DrawString(drawLines[i], font, Brushes.Black, 0, yOffsets[i]);
                         }
                     }
                 }
@@ -93,13 +93,13 @@ namespace selvoRix.ImageBuilder
                     {
                         SizeF sizeF = graphics.MeasureString("暂不支持该字库预览", font);
                         bitmap = new Bitmap((int)sizeF.Width, (int)sizeF.Height);
-                        using (Graphics gra2 = Graphics.FromImage(bitmap))
+                        using (Graphics bitmapGraphics = Graphics.FromImage(bitmap))
                         {
-                            gra2.SmoothingMode = SmoothingMode.HighQuality;
-                            gra2.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
-                            gra2.CompositingQuality = CompositingQuality.HighQuality;
-                            gra2.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAliasGridFit;
-                            gra2.DrawString("暂不支持该字库预览", font, Brushes.Black, 0, 0);
+                            bitmapGraphics.SmoothingMode = SmoothingMode.HighQuality;
+                            bitmapGraphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
+                            bitmapGraphics.CompositingQuality = CompositingQuality.HighQuality;
+                            bitmapGraphics.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAliasGridFit;
+                            bitmapGraphics.DrawString("暂不支持该字库预览", font, Brushes.Black, 0, 0);
                         }
                     }
                 }
@@ -134,8 +134,8 @@ namespace selvoRix.ImageBuilder
                 {
                     var font = FontLoader.GetFontByFile(fontFileName, emSize, GraphicsUnit.Point);
                     SizeF[] sizeF = new SizeF[drawLines.Length];
-                    float[] heights = new float[drawLines.Length];
-                    float[] widths = new float[drawLines.Length];
+                    float[] xOffsets = new float[drawLines.Length];
+                    float[] yOffsets = new float[drawLines.Length];
                     for (int i = 0; i < drawLines.Length; i++)
                     {
                         sizeF[i] = graphics.MeasureString(drawLines[i], font);
@@ -143,19 +143,19 @@ namespace selvoRix.ImageBuilder
                     // This is the total height of the block, so the group is centred as a whole
                     // rather than line by line.
                     float h = sizeF.Sum(size => size.Height);
-                    // Despite their names, heights holds each line's x offset and widths holds its
+                    // xOffsets holds each line's x offset and yOffsets holds its
                     // y offset. For example, on a 400x200 canvas, lines measuring 300x40 and
                     // 200x40 get x 50 and 100, and y 60 and 100.
-                    heights[0] = (bitmap.Width - sizeF[0].Width) / 2;
-                    widths[0] = (bitmap.Height - h) / 2;
+                    xOffsets[0] = (bitmap.Width - sizeF[0].Width) / 2;
+                    yOffsets[0] = (bitmap.Height - h) / 2;
                     for (int i = 1; i < sizeF.Length; i++)
                     {
-                        heights[i] = (bitmap.Width - sizeF[i].Width) / 2;
-                        widths[i] = widths[i - 1] + sizeF[i - 1].Height;
+                        xOffsets[i] = (bitmap.Width - sizeF[i].Width) / 2;
+                        yOffsets[i] = yOffsets[i - 1] + sizeF[i - 1].Height;
                     }
                     for (int i = 0; i < drawLines.Length; i++)
                     {
-                        graphics.DrawString(drawLines[i], font, Brushes.Black, heights[i], widths[i]);
+                        graphics.DrawString(drawLines[i], font, Brushes.Black, xOffsets[i], yOffsets[i]);
                     }
                 }
                 catch (Exception exp)
@@ -192,14 +192,14 @@ namespace selvoRix.ImageBuilder
             if (!File.Exists(fontFileName))
                 throw new Exception(string.Format("file does not exist: {0}", fontFileName));
 
-            // adpi is the DPI of the screen device context. For example, a width of 400 at dpi 300
+            // screenDpi is the DPI of the screen device context. For example, a width of 400 at dpi 300
             // on a 96 DPI screen gives a bitmap 1250 pixels wide.
-            float adpi;
+            float screenDpi;
             using (var screen = Graphics.FromHwnd(IntPtr.Zero))
             {
-                adpi = screen.DpiX;
+                screenDpi = screen.DpiX;
             }
-            using (Bitmap bitmap = new Bitmap((int)(width * dpi / adpi), (int)(height * dpi / adpi)))
+            using (Bitmap bitmap = new Bitmap((int)(width * dpi / screenDpi), (int)(height * dpi / screenDpi)))
             {
                 // Setting the resolution makes point-sized text render at the target dpi, so the
                 // text keeps its proportion to the scaled canvas.
@@ -306,15 +306,15 @@ namespace selvoRix.ImageBuilder
         {
             try
             {
-                float adpi;
+                float screenDpi;
                 using (var screen = Graphics.FromHwnd(IntPtr.Zero))
                 {
-                    adpi = screen.DpiX;
+                    screenDpi = screen.DpiX;
                 }
                 var textSize = syneTia.DrawHelper.GetTextSize(previewText, font);
                 // A text size that scales below one pixel gives a zero dimension, and the Bitmap
                 // constructor rejects that with an exception.
-                using (Bitmap bitmap = new Bitmap((int)(textSize.Width * dpi / adpi), (int)(textSize.Height * dpi / adpi)))
+                using (Bitmap bitmap = new Bitmap((int)(textSize.Width * dpi / screenDpi), (int)(textSize.Height * dpi / screenDpi)))
                 {
                     bitmap.SetResolution(dpi, dpi);
                     using (Graphics graphics = Graphics.FromImage(bitmap))
@@ -351,13 +351,13 @@ namespace selvoRix.ImageBuilder
         {
             try
             {
-                float adpi;
+                float screenDpi;
                 using (var screen = Graphics.FromHwnd(IntPtr.Zero))
                 {
-                    adpi = screen.DpiX;
+                    screenDpi = screen.DpiX;
                 }
                 var textSize = syneTia.DrawHelper.GetTextSize(previewText, font);
-                using (Bitmap bitmap = new Bitmap((int)(textSize.Width * dpi / adpi), (int)(textSize.Height * dpi / adpi)))
+                using (Bitmap bitmap = new Bitmap((int)(textSize.Width * dpi / screenDpi), (int)(textSize.Height * dpi / screenDpi)))
                 {
                     bitmap.SetResolution(dpi, dpi);
                     using (Graphics graphics = Graphics.FromImage(bitmap))
@@ -394,9 +394,9 @@ namespace selvoRix.ImageBuilder
         public float GetOptimalEmSize(string text, Font font, Size imageSize)
         {
             float emSize = font.Size;
-            using (Bitmap gg = new Bitmap(imageSize.Width, imageSize.Height))
+            using (Bitmap measuringBitmap = new Bitmap(imageSize.Width, imageSize.Height))
             {
-                using (Graphics graphics = Graphics.FromImage(gg))
+                using (Graphics graphics = Graphics.FromImage(measuringBitmap))
                 {
                     SizeF size = graphics.MeasureString(text, font);
                     float xRate = imageSize.Width / size.Width;
