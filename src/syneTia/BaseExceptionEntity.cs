@@ -20,10 +20,4 @@ namespace syneTia
 
         public Dictionary<string, string> MsgDict { get; set; }
     }
-
-    [ComVisible(false)]
-    public class BaseExceptionDict : Dictionary<string, BaseExceptionEntity>
-    {
-        
-    }
 }
