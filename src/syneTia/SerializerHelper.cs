@@ -30,11 +30,11 @@ namespace syneTia
         {
             // The same converter as in Serialize is used, so enum names written there read back.
             // An empty file yields null.
-            using (StreamReader sw = File.OpenText(@file))
+            using (StreamReader sr = File.OpenText(@file))
             {
                 JsonSerializer serializer = new JsonSerializer();
                 serializer.Converters.Add(new StringEnumConverter());
-                return serializer.Deserialize(sw, typeof(T)) as T;
+                return serializer.Deserialize(sr, typeof(T)) as T;
             }
         }
     }
