@@ -24,13 +24,13 @@ namespace syneTia
         /// <returns></returns>
         public static SizeF ConvertSizeByDpi(float width, float height, float dpi)
         {
-            float sWidth;
+            float screenDpi;
             using (var graphics = Graphics.FromHwnd(IntPtr.Zero))
             {
-                sWidth = graphics.DpiX;
+                screenDpi = graphics.DpiX;
             }
-            var fWidth = width * dpi / sWidth;
-            var fHeight = height * dpi / sWidth;
+            var fWidth = width * dpi / screenDpi;
+            var fHeight = height * dpi / screenDpi;
             return new SizeF(fWidth, fHeight);
         }
 
@@ -54,13 +54,13 @@ namespace syneTia
         /// <returns></returns>
         public static PointF ConvertPointByDpi(float x, float y, float dpi)
         {
-            float sWidth;
+            float screenDpi;
             using (var graphics = Graphics.FromHwnd(IntPtr.Zero))
             {
-                sWidth = graphics.DpiX;
+                screenDpi = graphics.DpiX;
             }
-            var fWidth = x * dpi / sWidth;
-            var fHeight = y * dpi / sWidth;
+            var fWidth = x * dpi / screenDpi;
+            var fHeight = y * dpi / screenDpi;
             return new PointF(fWidth, fHeight);
         }
 
@@ -83,12 +83,12 @@ namespace syneTia
         /// <returns></returns>
         public static float ConvertWidthByDpi(float width, float dpi)
         {
-            float sWidth;
+            float screenDpi;
             using (var graphics = Graphics.FromHwnd(IntPtr.Zero))
             {
-                sWidth = graphics.DpiX;
+                screenDpi = graphics.DpiX;
             }
-            var fWidth = width * dpi / sWidth;
+            var fWidth = width * dpi / screenDpi;
             return fWidth;
         }
 
