@@ -59,9 +59,9 @@ namespace syneTia
             {
                 screenDpi = graphics.DpiX;
             }
-            var fWidth = x * dpi / screenDpi;
-            var fHeight = y * dpi / screenDpi;
-            return new PointF(fWidth, fHeight);
+            var fX = x * dpi / screenDpi;
+            var fY = y * dpi / screenDpi;
+            return new PointF(fX, fY);
         }
 
         /// <summary>
