@@ -59,12 +59,12 @@ namespace syneTia
         {
             // Looks for a top-level window with exactly this title and any class. If none is
             // found, nothing happens.
-            var form = FindWindowEx(IntPtr.Zero, IntPtr.Zero, null, windowTitle);
-            if (form == IntPtr.Zero) return;
+            var windowHandle = FindWindowEx(IntPtr.Zero, IntPtr.Zero, null, windowTitle);
+            if (windowHandle == IntPtr.Zero) return;
             //显示窗体
-            ShowWindowAsync(form, 1);
+            ShowWindowAsync(windowHandle, 1);
             //设置为最上层窗口
-            SetForegroundWindow(form);
+            SetForegroundWindow(windowHandle);
         }
 
 
