@@ -45,7 +45,7 @@ namespace syneTia
 
         public static Encoding GetTxtEncoding(string filename)
         {
-            var r = Encoding.Default;
+            var encoding = Encoding.Default;
             var fs = new FileStream(filename, FileMode.Open, FileAccess.Read);
             var length = fs.Length;
             if (length <= 0)
@@ -60,19 +60,19 @@ namespace syneTia
             {
                 if (head[0] == 0xef && head[1] == 0xbb)
                 {
-                    r = Encoding.UTF8;
+                    encoding = Encoding.UTF8;
                 }
                 else if (head[0] == 0xfe && head[1] == 0xff)
                 {
-                    r = Encoding.BigEndianUnicode;
+                    encoding = Encoding.BigEndianUnicode;
                 }
                 else if (head[0] == 0xff && head[1] == 0xfe)
                 {
-                    r = Encoding.Unicode;
+                    encoding = Encoding.Unicode;
                 }
                 else
                 {
-                    r = Encoding.Default;
+                    encoding = Encoding.Default;
                 }
             }
 
@@ -80,7 +80,7 @@ namespace syneTia
             binaryReader.Dispose();
             fs.Close();
             fs.Dispose();
-            return r;
+            return encoding;
         }
 
         public static StreamReader GetStreamReader(string filename)
