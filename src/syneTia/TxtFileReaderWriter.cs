@@ -25,10 +25,10 @@ namespace syneTia
             {
                 if (compressFile)
                 {
-                    string tempString;
-                    while ((tempString = streamReader.ReadLine()) != null)
+                    string line;
+                    while ((line = streamReader.ReadLine()) != null)
                     {
-                        content += tempString.Trim();
+                        content += line.Trim();
                     }
                 }
                 else
