@@ -11,9 +11,9 @@ namespace syneTia
         public static string Md5(string s)
         {
             // Same encoding and format as Sha1Coder: 32 uppercase hex characters.
-            var getBytes = Encoding.Default.GetBytes(s);
-            var getHash = MD5.Create().ComputeHash(getBytes);
-            var getResult = (BitConverter.ToString(getHash)).Replace("-", "");
+            var bytes = Encoding.Default.GetBytes(s);
+            var hash = MD5.Create().ComputeHash(bytes);
+            var getResult = (BitConverter.ToString(hash)).Replace("-", "");
 
             return getResult;
         }

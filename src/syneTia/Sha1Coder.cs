@@ -12,9 +12,9 @@ namespace syneTia
         {
             // Encoding.Default is the machine's ANSI code page, so the same non-ASCII text can
             // hash differently on other machines. The output is 40 uppercase hex characters.
-            var getBytes = Encoding.Default.GetBytes(s);
-            var getHash = SHA1.Create().ComputeHash(getBytes);
-            var getResult = (BitConverter.ToString(getHash)).Replace("-", "");
+            var bytes = Encoding.Default.GetBytes(s);
+            var hash = SHA1.Create().ComputeHash(bytes);
+            var getResult = (BitConverter.ToString(hash)).Replace("-", "");
 
             return getResult;
         }
