@@ -13,9 +13,7 @@ namespace syneTia
             // Same encoding and format as Sha1Coder: 32 uppercase hex characters.
             var bytes = Encoding.Default.GetBytes(s);
             var hash = MD5.Create().ComputeHash(bytes);
-            var getResult = (BitConverter.ToString(hash)).Replace("-", "");
-
-            return getResult;
+            return BitConverter.ToString(hash).Replace("-", "");
         }
     }
 }

@@ -14,9 +14,7 @@ namespace syneTia
             // hash differently on other machines. The output is 40 uppercase hex characters.
             var bytes = Encoding.Default.GetBytes(s);
             var hash = SHA1.Create().ComputeHash(bytes);
-            var getResult = (BitConverter.ToString(hash)).Replace("-", "");
-
-            return getResult;
+            return BitConverter.ToString(hash).Replace("-", "");
         }
     }
 }
