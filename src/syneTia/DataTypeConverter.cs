@@ -88,8 +88,7 @@ namespace syneTia
             {
                 // 图片使用期间须保持其流打开，故不关闭 ms
                 MemoryStream ms = new MemoryStream(Convert.FromBase64String(s));
-                Image image = Image.FromStream(ms, true);
-                return image;
+                return Image.FromStream(ms, true);
             }
             catch (Exception ex)
             {
@@ -110,8 +109,7 @@ namespace syneTia
             {
                 // 图片使用期间须保持其流打开，故不关闭 ms
                 MemoryStream ms = new MemoryStream(bytes);
-                Image img = new Bitmap(ms);
-                return img;
+                return new Bitmap(ms);
             }
             catch (Exception ex)
             {
@@ -284,8 +282,7 @@ namespace syneTia
         public static string DataList2String<T>(List<T> dataList, string splitString)
         {
             if (dataList.Count == 0) return "";
-            var temp = dataList[0];
-            string ret = temp.ToString();
+            string ret = dataList[0].ToString();
             for (var i = 1; i < dataList.Count; i++)
             {
                 ret = ret + splitString + dataList[i];

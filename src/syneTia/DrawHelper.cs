@@ -88,8 +88,7 @@ namespace syneTia
             {
                 screenDpi = graphics.DpiX;
             }
-            var fWidth = width * dpi / screenDpi;
-            return fWidth;
+            return width * dpi / screenDpi;
         }
 
         /// <summary>
