@@ -36,7 +36,7 @@ namespace syneTia
                     CreateNoWindow = true
                 };
 
-                StreamReader str = null;
+                StreamReader reader = null;
                 using (var process = Process.Start(start))
                 {
                     if (process != null)
@@ -44,13 +44,13 @@ namespace syneTia
                         // 先读完输出与错误输出再等待退出，输出多时程序不会因管道写满而挂起
                         process.BeginErrorReadLine();
                         var output = process.StandardOutput;
-                        str = new StreamReader(new MemoryStream(output.CurrentEncoding.GetBytes(output.ReadToEnd())), output.CurrentEncoding);
+                        reader = new StreamReader(new MemoryStream(output.CurrentEncoding.GetBytes(output.ReadToEnd())), output.CurrentEncoding);
                         process.WaitForExit();
                         process.Close();
                     }
                 }
 
-                return str;
+                return reader;
             }
             catch (System.Exception e)
             {
