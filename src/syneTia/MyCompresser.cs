@@ -19,18 +19,18 @@ namespace syneTia
             byte[] buffer;
             using (MemoryStream memoryStream = new MemoryStream())
             {
-                using (ZipFile zipStream = ZipFile.Create(memoryStream))
+                using (ZipFile zipFile = ZipFile.Create(memoryStream))
                 {
                     // Entries are written only at CommitUpdate, so the stream holds no archive
                     // bytes until then.
-                    zipStream.BeginUpdate();
-                    zipStream.NameTransform = new MyNameTransform();
+                    zipFile.BeginUpdate();
+                    zipFile.NameTransform = new MyNameTransform();
                     foreach (var fileName in fileNames)
                     {
                         if (!string.IsNullOrWhiteSpace(fileName) &&File.Exists(fileName))
-                            zipStream.Add(fileName);
+                            zipFile.Add(fileName);
                     }
-                    zipStream.CommitUpdate();
+                    zipFile.CommitUpdate();
                     // The copy happens inside the ZipFile block, after the commit. Position is
                     // reset because writing leaves it at the end.
                     buffer = new byte[memoryStream.Length];
