@@ -61,13 +61,13 @@ namespace syneTia
 				    {
 					    using (StreamReader sr = new StreamReader(s, Encoding.Default))
 					    {
-						    string fbSource = sr.ReadToEnd();
+						    string html = sr.ReadToEnd();
 						    // 9 is the length of the marker text, so start lands just after it.
-						    int start = fbSource.IndexOf("您的IP地址是：[", StringComparison.Ordinal) + 9;
-						    int end = fbSource.IndexOf("]", start, StringComparison.Ordinal);
+						    int start = html.IndexOf("您的IP地址是：[", StringComparison.Ordinal) + 9;
+						    int end = html.IndexOf("]", start, StringComparison.Ordinal);
 						    // If no closing bracket follows, end is -1 and Substring throws. The
 						    // catch then returns "".
-						    internetIp = fbSource.Substring(start, end - start);
+						    internetIp = html.Substring(start, end - start);
 						    sr.Close();
 					    }
 					    s.Close();
@@ -92,12 +92,12 @@ namespace syneTia
 				    {
 					    using (StreamReader sr = new StreamReader(s, Encoding.Default))
 					    {
-						    string fbSource = sr.ReadToEnd();
+						    string html = sr.ReadToEnd();
 						    // 14 is the length of this marker, and the address runs up to the next
 						    // comma.
-						    int start = fbSource.IndexOf("您的本地上网IP是：<h2>", StringComparison.Ordinal) + 14;
-						    int end = fbSource.IndexOf(",", start, StringComparison.Ordinal);
-						    internetIp = fbSource.Substring(start, end - start);
+						    int start = html.IndexOf("您的本地上网IP是：<h2>", StringComparison.Ordinal) + 14;
+						    int end = html.IndexOf(",", start, StringComparison.Ordinal);
+						    internetIp = html.Substring(start, end - start);
 						    sr.Close();
 					    }
 					    s.Close();
