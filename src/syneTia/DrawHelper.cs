@@ -24,13 +24,13 @@ namespace syneTia
         /// <returns></returns>
         public static SizeF ConvertSizeByDpi(float width, float height, float dpi)
         {
-            float sWidth;
+            float screenDpi;
             using (var graphics = Graphics.FromHwnd(IntPtr.Zero))
             {
-                sWidth = graphics.DpiX;
+                screenDpi = graphics.DpiX;
             }
-            var fWidth = width * dpi / sWidth;
-            var fHeight = height * dpi / sWidth;
+            var fWidth = width * dpi / screenDpi;
+            var fHeight = height * dpi / screenDpi;
             return new SizeF(fWidth, fHeight);
         }
 
@@ -54,14 +54,14 @@ namespace syneTia
         /// <returns></returns>
         public static PointF ConvertPointByDpi(float x, float y, float dpi)
         {
-            float sWidth;
+            float screenDpi;
             using (var graphics = Graphics.FromHwnd(IntPtr.Zero))
             {
-                sWidth = graphics.DpiX;
+                screenDpi = graphics.DpiX;
             }
-            var fWidth = x * dpi / sWidth;
-            var fHeight = y * dpi / sWidth;
-            return new PointF(fWidth, fHeight);
+            var fX = x * dpi / screenDpi;
+            var fY = y * dpi / screenDpi;
+            return new PointF(fX, fY);
         }
 
         /// <summary>
@@ -83,13 +83,12 @@ namespace syneTia
         /// <returns></returns>
         public static float ConvertWidthByDpi(float width, float dpi)
         {
-            float sWidth;
+            float screenDpi;
             using (var graphics = Graphics.FromHwnd(IntPtr.Zero))
             {
-                sWidth = graphics.DpiX;
+                screenDpi = graphics.DpiX;
             }
-            var fWidth = width * dpi / sWidth;
-            return fWidth;
+            return width * dpi / screenDpi;
         }
 
         /// <summary>
