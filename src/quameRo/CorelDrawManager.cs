@@ -182,7 +182,7 @@ namespace zendaZa
 			content = "";
 			// The null result covers both "no process" and "binding failed", and both are reported
 			// as NoRunning.
-			aa currentProcess = GetCurrentProcess();
+			Application2019 currentProcess = GetCurrentProcess();
 			if (currentProcess == null)
 			{
 				return CorelDrawErrorType.NoRunning;
@@ -202,9 +202,9 @@ namespace zendaZa
 			return CorelDrawErrorType.None;
 		}
 
-		private static aa GetCurrentProcess()
+		private static Application2019 GetCurrentProcess()
 		{
-			aa application = null;
+			Application2019 application = null;
 			try
 			{
 				if (ProcessManager.GetProcessByName("CorelDRW") != null)
@@ -212,7 +212,7 @@ namespace zendaZa
 					// Class id for the application version this namespace targets. Each namespace
 					// casts the result to its own interop interface.
 					Type type = Marshal.GetTypeFromCLSID(new Guid("1F880002-01A1-470B-A07E-FF9136793812"));
-					application = (aa)Activator.CreateInstance(type);
+					application = (Application2019)Activator.CreateInstance(type);
 				}
 			}
 			catch (Exception ex)
@@ -249,7 +249,7 @@ namespace ixsaRo
 		public static CorelDrawErrorType SetSelectionFont(string fontName, out string content)
 		{
 			content = "";
-			an currentProcess = GetCurrentProcess();
+			Application2020 currentProcess = GetCurrentProcess();
 			if (currentProcess == null)
 			{
 				return CorelDrawErrorType.NoRunning;
@@ -269,15 +269,15 @@ namespace ixsaRo
 			return CorelDrawErrorType.None;
 		}
 
-		private static an GetCurrentProcess()
+		private static Application2020 GetCurrentProcess()
 		{
-			an application = null;
+			Application2020 application = null;
 			try
 			{
 				if (ProcessManager.GetProcessByName("CorelDRW") != null)
 				{
 					Type type = Marshal.GetTypeFromCLSID(new Guid("F3150002-2C6D-4630-B100-8F6EE502AF96"));
-					application = (an)Activator.CreateInstance(type);
+					application = (Application2020)Activator.CreateInstance(type);
 				}
 			}
 			catch (Exception ex)
@@ -302,7 +302,7 @@ namespace aldeRio
 			try
 			{
 				Type type = Marshal.GetTypeFromCLSID(new Guid("2FBA0002-B5E2-C3B0-412E-C843C16BAFDB"));
-				bb applicationClass = (bb)Activator.CreateInstance(type);
+				ApplicationX7 applicationClass = (ApplicationX7)Activator.CreateInstance(type);
 				Corel.Interop.VGCore.bn activeShape = applicationClass.ActiveShape;
 				Console.WriteLine(activeShape);
 				if (activeShape.Type == Corel.Interop.VGCore.CdrShapeType.cdrTextShape)
@@ -333,7 +333,7 @@ namespace aldeRio
 		public static CorelDrawErrorType SetSelectionFont(string fontName, out string content)
 		{
 			content = "";
-			bb currentProcess = GetCurrentProcess();
+			ApplicationX7 currentProcess = GetCurrentProcess();
 			if (currentProcess == null)
 			{
 				return CorelDrawErrorType.NoRunning;
@@ -355,15 +355,15 @@ namespace aldeRio
 			return CorelDrawErrorType.None;
 		}
 
-		private static bb GetCurrentProcess()
+		private static ApplicationX7 GetCurrentProcess()
 		{
-			bb applicationClass = null;
+			ApplicationX7 applicationClass = null;
 			try
 			{
 				if (ProcessManager.GetProcessByName("CorelDRW") != null)
 				{
 					Type type = Marshal.GetTypeFromCLSID(new Guid("2FBA0002-B5E2-C3B0-412E-C843C16BAFDB"));
-					applicationClass = (bb)Activator.CreateInstance(type);
+					applicationClass = (ApplicationX7)Activator.CreateInstance(type);
 				}
 			}
 			catch (Exception ex)
@@ -388,7 +388,7 @@ namespace zenteTec
 			try
 			{
 				Type type = Marshal.GetTypeFromCLSID(new Guid("4E4E0002-E433-42C9-BE39-58651B76C3C3"));
-				bt application = (bt)Activator.CreateInstance(type);
+				ApplicationX8 application = (ApplicationX8)Activator.CreateInstance(type);
 				Corel.Interop.VGCore.cg activeShape = application.ActiveShape;
 				Console.WriteLine(activeShape);
 				if (activeShape.Type == Corel.Interop.VGCore.CdrShapeType2.cdrTextShape)
@@ -419,7 +419,7 @@ namespace zenteTec
 		public static CorelDrawErrorType SetSelectionFont(string fontName, out string content)
 		{
 			content = "";
-			bt currentProcess = GetCurrentProcess();
+			ApplicationX8 currentProcess = GetCurrentProcess();
 			if (currentProcess == null)
 			{
 				return CorelDrawErrorType.NoRunning;
@@ -439,15 +439,15 @@ namespace zenteTec
 			return CorelDrawErrorType.None;
 		}
 
-		private static bt GetCurrentProcess()
+		private static ApplicationX8 GetCurrentProcess()
 		{
-			bt application = null;
+			ApplicationX8 application = null;
 			try
 			{
 				if (ProcessManager.GetProcessByName("CorelDRW") != null)
 				{
 					Type type = Marshal.GetTypeFromCLSID(new Guid("4E4E0002-E433-42C9-BE39-58651B76C3C3"));
-					application = (bt)Activator.CreateInstance(type);
+					application = (ApplicationX8)Activator.CreateInstance(type);
 				}
 			}
 			catch (Exception ex)
@@ -472,7 +472,7 @@ namespace bralaZa
 			try
 			{
 				Type type = Marshal.GetTypeFromCLSID(new Guid("504F0002-A0A8-4170-9260-C9E0B3AE5C18"));
-				cn applicationClass = (cn)Activator.CreateInstance(type);
+				Application2017 applicationClass = (Application2017)Activator.CreateInstance(type);
 				Corel.Interop.VGCore.cz activeShape = applicationClass.ActiveShape;
 				Console.WriteLine(activeShape);
 				if (activeShape.Type == Corel.Interop.VGCore.CdrShapeType3.cdrTextShape)
@@ -503,7 +503,7 @@ namespace bralaZa
 		public static CorelDrawErrorType SetSelectionFont(string fontName, out string content)
 		{
 			content = "";
-			cn currentProcess = GetCurrentProcess();
+			Application2017 currentProcess = GetCurrentProcess();
 			if (currentProcess == null)
 			{
 				return CorelDrawErrorType.NoRunning;
@@ -523,15 +523,15 @@ namespace bralaZa
 			return CorelDrawErrorType.None;
 		}
 
-		private static cn GetCurrentProcess()
+		private static Application2017 GetCurrentProcess()
 		{
-			cn applicationClass = null;
+			Application2017 applicationClass = null;
 			try
 			{
 				if (ProcessManager.GetProcessByName("CorelDRW") != null)
 				{
 					Type type = Marshal.GetTypeFromCLSID(new Guid("504F0002-A0A8-4170-9260-C9E0B3AE5C18"));
-					applicationClass = (cn)Activator.CreateInstance(type);
+					applicationClass = (Application2017)Activator.CreateInstance(type);
 				}
 			}
 			catch (Exception ex)
@@ -556,7 +556,7 @@ namespace lanteVia
 			try
 			{
 				Type type = Marshal.GetTypeFromCLSID(new Guid("F3110002-1771-7086-4DFA-3A9E19087E76"));
-				di applicationClass = (di)Activator.CreateInstance(type);
+				Application2018 applicationClass = (Application2018)Activator.CreateInstance(type);
 				Corel.Interop.VGCore.dy activeShape = applicationClass.ActiveShape;
 				Console.WriteLine(activeShape);
 				if (activeShape.Type == Corel.Interop.VGCore.CdrShapeType4.cdrTextShape)
@@ -587,7 +587,7 @@ namespace lanteVia
 		public static CorelDrawErrorType SetSelectionFont(string fontName, out string content)
 		{
 			content = "";
-			di currentProcess = GetCurrentProcess();
+			Application2018 currentProcess = GetCurrentProcess();
 			if (currentProcess == null)
 			{
 				return CorelDrawErrorType.NoRunning;
@@ -607,15 +607,15 @@ namespace lanteVia
 			return CorelDrawErrorType.None;
 		}
 
-		private static di GetCurrentProcess()
+		private static Application2018 GetCurrentProcess()
 		{
-			di applicationClass = null;
+			Application2018 applicationClass = null;
 			try
 			{
 				if (ProcessManager.GetProcessByName("CorelDRW") != null)
 				{
 					Type type = Marshal.GetTypeFromCLSID(new Guid("F3110002-1771-7086-4DFA-3A9E19087E76"));
-					applicationClass = (di)Activator.CreateInstance(type);
+					applicationClass = (Application2018)Activator.CreateInstance(type);
 				}
 			}
 			catch (Exception ex)
@@ -715,7 +715,7 @@ namespace Corel.Interop.VGCore
 	[Guid("B058000B-9AA4-44FD-9547-4F91EB757AC4")]
 	[TypeIdentifier]
 	[ComVisible(false)]
-	public interface at
+	public interface IVGApplication2020
 	{
 		/// <summary>
 		/// This dispatch id selects the active-shape property. It returns the single shape

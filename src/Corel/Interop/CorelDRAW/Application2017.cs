@@ -11,7 +11,7 @@ namespace Corel.Interop.CorelDRAW
 	[Guid("B058000B-9AA4-44FD-9547-4F91EB757AC4")]
 	[TypeIdentifier]
 	[ComVisible(false)]
-	public interface cn
+	public interface Application2017
 	{
 		/// <summary>
 		/// The single shape currently active in the editor, or null when nothing is selected.
