@@ -187,12 +187,12 @@ namespace zendaZa
 			{
 				return CorelDrawErrorType.NoRunning;
 			}
-			Corel.Interop.VGCore.aj activeShape = currentProcess.ActiveShape;
+			Corel.Interop.VGCore.Shape2019 activeShape = currentProcess.ActiveShape;
 			if (activeShape == null || activeShape.Type != Corel.Interop.VGCore.am.cdrTextShape)
 			{
 				return CorelDrawErrorType.LayerError;
 			}
-			Corel.Interop.VGCore.ak text = activeShape.Text;
+			Corel.Interop.VGCore.Text2019 text = activeShape.Text;
 			if (text == null)
 			{
 				return CorelDrawErrorType.LayerError;
@@ -254,12 +254,12 @@ namespace ixsaRo
 			{
 				return CorelDrawErrorType.NoRunning;
 			}
-			Corel.Interop.VGCore.ax activeShape = currentProcess.ActiveShape;
+			Corel.Interop.VGCore.Shape2020 activeShape = currentProcess.ActiveShape;
 			if (activeShape == null || activeShape.Type != Corel.Interop.VGCore.ba.cdrTextShape)
 			{
 				return CorelDrawErrorType.LayerError;
 			}
-			Corel.Interop.VGCore.ay text = activeShape.Text;
+			Corel.Interop.VGCore.Text2020 text = activeShape.Text;
 			if (text == null)
 			{
 				return CorelDrawErrorType.LayerError;
@@ -303,7 +303,7 @@ namespace aldeRio
 			{
 				Type type = Marshal.GetTypeFromCLSID(new Guid("2FBA0002-B5E2-C3B0-412E-C843C16BAFDB"));
 				ApplicationX7 applicationClass = (ApplicationX7)Activator.CreateInstance(type);
-				Corel.Interop.VGCore.bn activeShape = applicationClass.ActiveShape;
+				Corel.Interop.VGCore.ShapeX7 activeShape = applicationClass.ActiveShape;
 				Console.WriteLine(activeShape);
 				if (activeShape.Type == Corel.Interop.VGCore.CdrShapeType.cdrTextShape)
 				{
@@ -338,14 +338,14 @@ namespace aldeRio
 			{
 				return CorelDrawErrorType.NoRunning;
 			}
-			Corel.Interop.VGCore.bn activeShape = currentProcess.ActiveShape;
+			Corel.Interop.VGCore.ShapeX7 activeShape = currentProcess.ActiveShape;
 			// Same LayerError rule as the other versions: a missing shape and a non-text shape are
 			// treated alike.
 			if (activeShape == null || activeShape.Type != Corel.Interop.VGCore.CdrShapeType.cdrTextShape)
 			{
 				return CorelDrawErrorType.LayerError;
 			}
-			Corel.Interop.VGCore.bp text = activeShape.Text;
+			Corel.Interop.VGCore.TextX7 text = activeShape.Text;
 			if (text == null)
 			{
 				return CorelDrawErrorType.LayerError;
@@ -389,7 +389,7 @@ namespace zenteTec
 			{
 				Type type = Marshal.GetTypeFromCLSID(new Guid("4E4E0002-E433-42C9-BE39-58651B76C3C3"));
 				ApplicationX8 application = (ApplicationX8)Activator.CreateInstance(type);
-				Corel.Interop.VGCore.cg activeShape = application.ActiveShape;
+				Corel.Interop.VGCore.ShapeX8 activeShape = application.ActiveShape;
 				Console.WriteLine(activeShape);
 				if (activeShape.Type == Corel.Interop.VGCore.CdrShapeType2.cdrTextShape)
 				{
@@ -424,12 +424,12 @@ namespace zenteTec
 			{
 				return CorelDrawErrorType.NoRunning;
 			}
-			Corel.Interop.VGCore.cg activeShape = currentProcess.ActiveShape;
+			Corel.Interop.VGCore.ShapeX8 activeShape = currentProcess.ActiveShape;
 			if (activeShape == null || activeShape.Type != Corel.Interop.VGCore.CdrShapeType2.cdrTextShape)
 			{
 				return CorelDrawErrorType.LayerError;
 			}
-			Corel.Interop.VGCore.cj text = activeShape.Text;
+			Corel.Interop.VGCore.TextX8 text = activeShape.Text;
 			if (text == null)
 			{
 				return CorelDrawErrorType.LayerError;
@@ -473,7 +473,7 @@ namespace bralaZa
 			{
 				Type type = Marshal.GetTypeFromCLSID(new Guid("504F0002-A0A8-4170-9260-C9E0B3AE5C18"));
 				Application2017 applicationClass = (Application2017)Activator.CreateInstance(type);
-				Corel.Interop.VGCore.cz activeShape = applicationClass.ActiveShape;
+				Corel.Interop.VGCore.Shape2017 activeShape = applicationClass.ActiveShape;
 				Console.WriteLine(activeShape);
 				if (activeShape.Type == Corel.Interop.VGCore.CdrShapeType3.cdrTextShape)
 				{
@@ -508,12 +508,12 @@ namespace bralaZa
 			{
 				return CorelDrawErrorType.NoRunning;
 			}
-			Corel.Interop.VGCore.cz activeShape = currentProcess.ActiveShape;
+			Corel.Interop.VGCore.Shape2017 activeShape = currentProcess.ActiveShape;
 			if (activeShape == null || activeShape.Type != Corel.Interop.VGCore.CdrShapeType3.cdrTextShape)
 			{
 				return CorelDrawErrorType.LayerError;
 			}
-			Corel.Interop.VGCore.db text = activeShape.Text;
+			Corel.Interop.VGCore.Text2017 text = activeShape.Text;
 			if (text == null)
 			{
 				return CorelDrawErrorType.LayerError;
@@ -557,7 +557,7 @@ namespace lanteVia
 			{
 				Type type = Marshal.GetTypeFromCLSID(new Guid("F3110002-1771-7086-4DFA-3A9E19087E76"));
 				Application2018 applicationClass = (Application2018)Activator.CreateInstance(type);
-				Corel.Interop.VGCore.dy activeShape = applicationClass.ActiveShape;
+				Corel.Interop.VGCore.Shape2018 activeShape = applicationClass.ActiveShape;
 				Console.WriteLine(activeShape);
 				if (activeShape.Type == Corel.Interop.VGCore.CdrShapeType4.cdrTextShape)
 				{
@@ -592,12 +592,12 @@ namespace lanteVia
 			{
 				return CorelDrawErrorType.NoRunning;
 			}
-			Corel.Interop.VGCore.dy activeShape = currentProcess.ActiveShape;
+			Corel.Interop.VGCore.Shape2018 activeShape = currentProcess.ActiveShape;
 			if (activeShape == null || activeShape.Type != Corel.Interop.VGCore.CdrShapeType4.cdrTextShape)
 			{
 				return CorelDrawErrorType.LayerError;
 			}
-			Corel.Interop.VGCore.ea text = activeShape.Text;
+			Corel.Interop.VGCore.Text2018 text = activeShape.Text;
 			if (text == null)
 			{
 				return CorelDrawErrorType.LayerError;
@@ -722,7 +722,7 @@ namespace Corel.Interop.VGCore
 		/// currently active in the editor, which may be null.
 		/// </summary>
 		[DispId(1610743852)]
-		ax ActiveShape
+		Shape2020 ActiveShape
 		{
 			[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
 			[DispId(1610743852)]

@@ -17,7 +17,7 @@ namespace Corel.Interop.CorelDRAW
 		/// The single shape currently active in the editor, or null when nothing is selected.
 		/// </summary>
 		[DispId(1610743852)]
-		Corel.Interop.VGCore.bn ActiveShape
+		Corel.Interop.VGCore.ShapeX7 ActiveShape
 		{
 			[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
 			[DispId(1610743852)]

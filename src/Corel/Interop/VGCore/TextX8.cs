@@ -4,19 +4,19 @@ using System.Runtime.InteropServices;
 namespace Corel.Interop.VGCore
 {
 	/// <summary>
-	/// Text object of a text shape, as seen by ixsaRo.
+	/// Text object of a text shape, as seen by zenteTec.
 	/// </summary>
 	[ComImport]
 	[Guid("B0580071-9AA4-44FD-9547-4F91EB757AC4")]
 	[TypeIdentifier]
 	[ComVisible(false)]
-	public interface ay
+	public interface TextX8
 	{
 		/// <summary>
 		/// Range covering the whole story of the text object, including linked frames.
 		/// </summary>
 		[DispId(1610743839)]
-		az Story
+		TextRangeX8 Story
 		{
 			[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
 			[DispId(1610743839)]

@@ -4,13 +4,13 @@ using System.Runtime.InteropServices;
 namespace Corel.Interop.VGCore
 {
 	/// <summary>
-	/// Range of text returned by Story, as seen by ixsaRo.
+	/// Range of text returned by Story, as seen by aldeRio.
 	/// </summary>
 	[ComImport]
 	[Guid("B0580078-9AA4-44FD-9547-4F91EB757AC4")]
 	[TypeIdentifier]
 	[ComVisible(false)]
-	public interface az
+	public interface TextRangeX7
 	{
 		/// <summary>
 		/// Setting Font applies the face name to every character in the range.

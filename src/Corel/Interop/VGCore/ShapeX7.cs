@@ -4,19 +4,19 @@ using System.Runtime.InteropServices;
 namespace Corel.Interop.VGCore
 {
 	/// <summary>
-	/// Shape as seen by zendaZa. Only the members that code reads are declared.
+	/// Shape as seen by aldeRio. Only the members that code reads are declared.
 	/// </summary>
 	[ComImport]
 	[Guid("B058005D-9AA4-44FD-9547-4F91EB757AC4")]
 	[TypeIdentifier]
 	[ComVisible(false)]
-	public interface aj
+	public interface ShapeX7
 	{
 		/// <summary>
 		/// Kind of the shape. Compared with cdrTextShape before Text is read.
 		/// </summary>
 		[DispId(1610743828)]
-		am Type
+		CdrShapeType Type
 		{
 			[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
 			[DispId(1610743828)]
@@ -27,7 +27,7 @@ namespace Corel.Interop.VGCore
 		/// Text object of a text shape. Only meaningful when Type is cdrTextShape.
 		/// </summary>
 		[DispId(1610743831)]
-		ak Text
+		TextX7 Text
 		{
 			[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
 			[DispId(1610743831)]

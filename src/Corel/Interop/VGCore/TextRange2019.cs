@@ -10,7 +10,7 @@ namespace Corel.Interop.VGCore
 	[Guid("B0580078-9AA4-44FD-9547-4F91EB757AC4")]
 	[TypeIdentifier]
 	[ComVisible(false)]
-	public interface al
+	public interface TextRange2019
 	{
 		/// <summary>
 		/// Setting Font applies the face name to every character in the range.

@@ -10,13 +10,13 @@ namespace Corel.Interop.VGCore
 	[Guid("B0580071-9AA4-44FD-9547-4F91EB757AC4")]
 	[TypeIdentifier]
 	[ComVisible(false)]
-	public interface ak
+	public interface Text2019
 	{
 		/// <summary>
 		/// Range covering the whole story of the text object, including linked frames.
 		/// </summary>
 		[DispId(1610743839)]
-		al Story
+		TextRange2019 Story
 		{
 			[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
 			[DispId(1610743839)]
