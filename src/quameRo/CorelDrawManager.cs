@@ -188,7 +188,7 @@ namespace zendaZa
 				return CorelDrawErrorType.NoRunning;
 			}
 			Corel.Interop.VGCore.Shape2019 activeShape = currentProcess.ActiveShape;
-			if (activeShape == null || activeShape.Type != Corel.Interop.VGCore.am.cdrTextShape)
+			if (activeShape == null || activeShape.Type != Corel.Interop.VGCore.cdrShapeType2019.cdrTextShape)
 			{
 				return CorelDrawErrorType.LayerError;
 			}
@@ -255,7 +255,7 @@ namespace ixsaRo
 				return CorelDrawErrorType.NoRunning;
 			}
 			Corel.Interop.VGCore.Shape2020 activeShape = currentProcess.ActiveShape;
-			if (activeShape == null || activeShape.Type != Corel.Interop.VGCore.ba.cdrTextShape)
+			if (activeShape == null || activeShape.Type != Corel.Interop.VGCore.cdrShapeType2020.cdrTextShape)
 			{
 				return CorelDrawErrorType.LayerError;
 			}
@@ -305,7 +305,7 @@ namespace aldeRio
 				ApplicationX7 applicationClass = (ApplicationX7)Activator.CreateInstance(type);
 				Corel.Interop.VGCore.ShapeX7 activeShape = applicationClass.ActiveShape;
 				Console.WriteLine(activeShape);
-				if (activeShape.Type == Corel.Interop.VGCore.CdrShapeType.cdrTextShape)
+				if (activeShape.Type == Corel.Interop.VGCore.cdrShapeTypeX7.cdrTextShape)
 				{
 					Console.WriteLine(activeShape.Text.Story.Font = "汉仪尚巍手书W");
 				}
@@ -341,7 +341,7 @@ namespace aldeRio
 			Corel.Interop.VGCore.ShapeX7 activeShape = currentProcess.ActiveShape;
 			// Same LayerError rule as the other versions: a missing shape and a non-text shape are
 			// treated alike.
-			if (activeShape == null || activeShape.Type != Corel.Interop.VGCore.CdrShapeType.cdrTextShape)
+			if (activeShape == null || activeShape.Type != Corel.Interop.VGCore.cdrShapeTypeX7.cdrTextShape)
 			{
 				return CorelDrawErrorType.LayerError;
 			}
@@ -391,7 +391,7 @@ namespace zenteTec
 				ApplicationX8 application = (ApplicationX8)Activator.CreateInstance(type);
 				Corel.Interop.VGCore.ShapeX8 activeShape = application.ActiveShape;
 				Console.WriteLine(activeShape);
-				if (activeShape.Type == Corel.Interop.VGCore.CdrShapeType2.cdrTextShape)
+				if (activeShape.Type == Corel.Interop.VGCore.cdrShapeTypeX8.cdrTextShape)
 				{
 					Console.WriteLine(activeShape.Text.Story.Font = "汉仪尚巍手书W");
 				}
@@ -425,7 +425,7 @@ namespace zenteTec
 				return CorelDrawErrorType.NoRunning;
 			}
 			Corel.Interop.VGCore.ShapeX8 activeShape = currentProcess.ActiveShape;
-			if (activeShape == null || activeShape.Type != Corel.Interop.VGCore.CdrShapeType2.cdrTextShape)
+			if (activeShape == null || activeShape.Type != Corel.Interop.VGCore.cdrShapeTypeX8.cdrTextShape)
 			{
 				return CorelDrawErrorType.LayerError;
 			}
@@ -475,7 +475,7 @@ namespace bralaZa
 				Application2017 applicationClass = (Application2017)Activator.CreateInstance(type);
 				Corel.Interop.VGCore.Shape2017 activeShape = applicationClass.ActiveShape;
 				Console.WriteLine(activeShape);
-				if (activeShape.Type == Corel.Interop.VGCore.CdrShapeType3.cdrTextShape)
+				if (activeShape.Type == Corel.Interop.VGCore.cdrShapeType2017.cdrTextShape)
 				{
 					Console.WriteLine(activeShape.Text.Story.Font = "汉仪尚巍手书W");
 				}
@@ -509,7 +509,7 @@ namespace bralaZa
 				return CorelDrawErrorType.NoRunning;
 			}
 			Corel.Interop.VGCore.Shape2017 activeShape = currentProcess.ActiveShape;
-			if (activeShape == null || activeShape.Type != Corel.Interop.VGCore.CdrShapeType3.cdrTextShape)
+			if (activeShape == null || activeShape.Type != Corel.Interop.VGCore.cdrShapeType2017.cdrTextShape)
 			{
 				return CorelDrawErrorType.LayerError;
 			}
@@ -559,7 +559,7 @@ namespace lanteVia
 				Application2018 applicationClass = (Application2018)Activator.CreateInstance(type);
 				Corel.Interop.VGCore.Shape2018 activeShape = applicationClass.ActiveShape;
 				Console.WriteLine(activeShape);
-				if (activeShape.Type == Corel.Interop.VGCore.CdrShapeType4.cdrTextShape)
+				if (activeShape.Type == Corel.Interop.VGCore.cdrShapeType2018.cdrTextShape)
 				{
 					Console.WriteLine(activeShape.Text.Story.Font = "汉仪尚巍手书W");
 				}
@@ -593,7 +593,7 @@ namespace lanteVia
 				return CorelDrawErrorType.NoRunning;
 			}
 			Corel.Interop.VGCore.Shape2018 activeShape = currentProcess.ActiveShape;
-			if (activeShape == null || activeShape.Type != Corel.Interop.VGCore.CdrShapeType4.cdrTextShape)
+			if (activeShape == null || activeShape.Type != Corel.Interop.VGCore.cdrShapeType2018.cdrTextShape)
 			{
 				return CorelDrawErrorType.LayerError;
 			}
@@ -674,7 +674,7 @@ namespace Corel.Interop.VGCore
 	/// </summary>
 	[TypeIdentifier("95E23C91-BC5A-49F3-8CD1-1FC515597048", "Corel.Interop.VGCore.cdrShapeType")]
 	[ComVisible(false)]
-	public enum am
+	public enum cdrShapeType2019
 	{
 		cdrNoShape,
 		cdrRectangleShape,
@@ -749,7 +749,7 @@ namespace Corel.Interop.VGCore
 	/// </summary>
 	[TypeIdentifier("95E23C91-BC5A-49F3-8CD1-1FC515597048", "Corel.Interop.VGCore.cdrShapeType")]
 	[ComVisible(false)]
-	public enum ba
+	public enum cdrShapeType2020
 	{
 		cdrNoShape,
 		cdrRectangleShape,

@@ -16,7 +16,7 @@ namespace Corel.Interop.VGCore
 		/// Kind of the shape. Compared with cdrTextShape before Text is read.
 		/// </summary>
 		[DispId(1610743828)]
-		CdrShapeType Type
+		cdrShapeTypeX7 Type
 		{
 			[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
 			[DispId(1610743828)]

@@ -16,7 +16,7 @@ namespace Corel.Interop.VGCore
 		/// Kind of the shape. Compared with cdrTextShape before Text is read.
 		/// </summary>
 		[DispId(1610743828)]
-		CdrShapeType2 Type
+		cdrShapeTypeX8 Type
 		{
 			[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
 			[DispId(1610743828)]

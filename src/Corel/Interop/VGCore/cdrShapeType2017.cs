@@ -3,12 +3,12 @@
 namespace Corel.Interop.VGCore
 {
     /// <summary>
-    /// Embedded interop type: the runtime matches this enum to the type library's enum by the GUID
-    /// and type name in TypeIdentifier. Member values must therefore equal the library's numbers.
+    /// Same GUID and type name as cdrShapeTypeX7 and cdrShapeTypeX8, so all three stand for one COM
+    /// enum. Any value edited here must be edited in each of them.
     /// </summary>
     [global::System.Runtime.InteropServices.ComVisibleAttribute(false)]
     [global::System.Runtime.InteropServices.TypeIdentifierAttribute("95E23C91-BC5A-49F3-8CD1-1FC515597048", "Corel.Interop.VGCore.cdrShapeType")]
-    public enum CdrShapeType
+    public enum cdrShapeType2017
     {
         
         cdrNoShape = 0,
@@ -24,8 +24,7 @@ namespace Corel.Interop.VGCore
         cdrBitmapShape = 5,
         
         /// <summary>
-        /// Values cross COM as plain integers, so cdrTextShape must stay 6 even if members are
-        /// reordered or renamed.
+        /// Stays 6 to match the library's text shape value.
         /// </summary>
         cdrTextShape = 6,
         

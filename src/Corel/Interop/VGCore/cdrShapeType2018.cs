@@ -3,12 +3,12 @@
 namespace Corel.Interop.VGCore
 {
     /// <summary>
-    /// Same GUID and type name as CdrShapeType and CdrShapeType2, so all three stand for one COM
-    /// enum. Any value edited here must be edited in each of them.
+    /// Fourth local copy bound to the same COM enum through an identical TypeIdentifier. Its
+    /// numbers must stay aligned with the other copies and the type library.
     /// </summary>
     [global::System.Runtime.InteropServices.ComVisibleAttribute(false)]
     [global::System.Runtime.InteropServices.TypeIdentifierAttribute("95E23C91-BC5A-49F3-8CD1-1FC515597048", "Corel.Interop.VGCore.cdrShapeType")]
-    public enum CdrShapeType3
+    public enum cdrShapeType2018
     {
         
         cdrNoShape = 0,

@@ -3,12 +3,12 @@
 namespace Corel.Interop.VGCore
 {
     /// <summary>
-    /// Fourth local copy bound to the same COM enum through an identical TypeIdentifier. Its
-    /// numbers must stay aligned with the other copies and the type library.
+    /// Carries the same GUID and type name as cdrShapeTypeX7, so both map to one COM enum. Every
+    /// value must match cdrShapeTypeX7 exactly.
     /// </summary>
     [global::System.Runtime.InteropServices.ComVisibleAttribute(false)]
     [global::System.Runtime.InteropServices.TypeIdentifierAttribute("95E23C91-BC5A-49F3-8CD1-1FC515597048", "Corel.Interop.VGCore.cdrShapeType")]
-    public enum CdrShapeType4
+    public enum cdrShapeTypeX8
     {
         
         cdrNoShape = 0,
@@ -24,7 +24,7 @@ namespace Corel.Interop.VGCore
         cdrBitmapShape = 5,
         
         /// <summary>
-        /// Stays 6 to match the library's text shape value.
+        /// Compared as a raw integer across COM, so 6 must not change.
         /// </summary>
         cdrTextShape = 6,
         

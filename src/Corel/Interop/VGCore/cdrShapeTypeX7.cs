@@ -3,12 +3,12 @@
 namespace Corel.Interop.VGCore
 {
     /// <summary>
-    /// Carries the same GUID and type name as CdrShapeType, so both map to one COM enum. Every
-    /// value must match CdrShapeType exactly.
+    /// Embedded interop type: the runtime matches this enum to the type library's enum by the GUID
+    /// and type name in TypeIdentifier. Member values must therefore equal the library's numbers.
     /// </summary>
     [global::System.Runtime.InteropServices.ComVisibleAttribute(false)]
     [global::System.Runtime.InteropServices.TypeIdentifierAttribute("95E23C91-BC5A-49F3-8CD1-1FC515597048", "Corel.Interop.VGCore.cdrShapeType")]
-    public enum CdrShapeType2
+    public enum cdrShapeTypeX7
     {
         
         cdrNoShape = 0,
@@ -24,7 +24,8 @@ namespace Corel.Interop.VGCore
         cdrBitmapShape = 5,
         
         /// <summary>
-        /// Compared as a raw integer across COM, so 6 must not change.
+        /// Values cross COM as plain integers, so cdrTextShape must stay 6 even if members are
+        /// reordered or renamed.
         /// </summary>
         cdrTextShape = 6,
         
