@@ -180,12 +180,12 @@ namespace zendaZa
 			content = "";
 			// The null result covers both "no process" and "binding failed", and both are reported
 			// as NoRunning.
-			Application2019 currentProcess = GetCurrentProcess();
-			if (currentProcess == null)
+			Application2019 application = GetCurrentProcess();
+			if (application == null)
 			{
 				return CorelDrawErrorType.NoRunning;
 			}
-			Corel.Interop.VGCore.Shape2019 activeShape = currentProcess.ActiveShape;
+			Corel.Interop.VGCore.Shape2019 activeShape = application.ActiveShape;
 			if (activeShape == null || activeShape.Type != Corel.Interop.VGCore.cdrShapeType2019.cdrTextShape)
 			{
 				return CorelDrawErrorType.LayerError;
@@ -247,12 +247,12 @@ namespace ixsaRo
 		public static CorelDrawErrorType SetSelectionFont(string fontName, out string content)
 		{
 			content = "";
-			Application2020 currentProcess = GetCurrentProcess();
-			if (currentProcess == null)
+			Application2020 application = GetCurrentProcess();
+			if (application == null)
 			{
 				return CorelDrawErrorType.NoRunning;
 			}
-			Corel.Interop.VGCore.Shape2020 activeShape = currentProcess.ActiveShape;
+			Corel.Interop.VGCore.Shape2020 activeShape = application.ActiveShape;
 			if (activeShape == null || activeShape.Type != Corel.Interop.VGCore.cdrShapeType2020.cdrTextShape)
 			{
 				return CorelDrawErrorType.LayerError;
@@ -300,8 +300,8 @@ namespace aldeRio
 			try
 			{
 				Type type = Marshal.GetTypeFromCLSID(new Guid("2FBA0002-B5E2-C3B0-412E-C843C16BAFDB"));
-				ApplicationX7 applicationClass = (ApplicationX7)Activator.CreateInstance(type);
-				Corel.Interop.VGCore.ShapeX7 activeShape = applicationClass.ActiveShape;
+				ApplicationX7 application = (ApplicationX7)Activator.CreateInstance(type);
+				Corel.Interop.VGCore.ShapeX7 activeShape = application.ActiveShape;
 				Console.WriteLine(activeShape);
 				if (activeShape.Type == Corel.Interop.VGCore.cdrShapeTypeX7.cdrTextShape)
 				{
@@ -331,12 +331,12 @@ namespace aldeRio
 		public static CorelDrawErrorType SetSelectionFont(string fontName, out string content)
 		{
 			content = "";
-			ApplicationX7 currentProcess = GetCurrentProcess();
-			if (currentProcess == null)
+			ApplicationX7 application = GetCurrentProcess();
+			if (application == null)
 			{
 				return CorelDrawErrorType.NoRunning;
 			}
-			Corel.Interop.VGCore.ShapeX7 activeShape = currentProcess.ActiveShape;
+			Corel.Interop.VGCore.ShapeX7 activeShape = application.ActiveShape;
 			// Same LayerError rule as the other versions: a missing shape and a non-text shape are
 			// treated alike.
 			if (activeShape == null || activeShape.Type != Corel.Interop.VGCore.cdrShapeTypeX7.cdrTextShape)
@@ -355,20 +355,20 @@ namespace aldeRio
 
 		private static ApplicationX7 GetCurrentProcess()
 		{
-			ApplicationX7 applicationClass = null;
+			ApplicationX7 application = null;
 			try
 			{
 				if (ProcessManager.GetProcessByName("CorelDRW") != null)
 				{
 					Type type = Marshal.GetTypeFromCLSID(new Guid("2FBA0002-B5E2-C3B0-412E-C843C16BAFDB"));
-					applicationClass = (ApplicationX7)Activator.CreateInstance(type);
+					application = (ApplicationX7)Activator.CreateInstance(type);
 				}
 			}
 			catch (Exception ex)
 			{
 				Console.WriteLine(ex.Message);
 			}
-			return applicationClass;
+			return application;
 		}
 	}
 }
@@ -417,12 +417,12 @@ namespace zenteTec
 		public static CorelDrawErrorType SetSelectionFont(string fontName, out string content)
 		{
 			content = "";
-			ApplicationX8 currentProcess = GetCurrentProcess();
-			if (currentProcess == null)
+			ApplicationX8 application = GetCurrentProcess();
+			if (application == null)
 			{
 				return CorelDrawErrorType.NoRunning;
 			}
-			Corel.Interop.VGCore.ShapeX8 activeShape = currentProcess.ActiveShape;
+			Corel.Interop.VGCore.ShapeX8 activeShape = application.ActiveShape;
 			if (activeShape == null || activeShape.Type != Corel.Interop.VGCore.cdrShapeTypeX8.cdrTextShape)
 			{
 				return CorelDrawErrorType.LayerError;
@@ -470,8 +470,8 @@ namespace bralaZa
 			try
 			{
 				Type type = Marshal.GetTypeFromCLSID(new Guid("504F0002-A0A8-4170-9260-C9E0B3AE5C18"));
-				Application2017 applicationClass = (Application2017)Activator.CreateInstance(type);
-				Corel.Interop.VGCore.Shape2017 activeShape = applicationClass.ActiveShape;
+				Application2017 application = (Application2017)Activator.CreateInstance(type);
+				Corel.Interop.VGCore.Shape2017 activeShape = application.ActiveShape;
 				Console.WriteLine(activeShape);
 				if (activeShape.Type == Corel.Interop.VGCore.cdrShapeType2017.cdrTextShape)
 				{
@@ -501,12 +501,12 @@ namespace bralaZa
 		public static CorelDrawErrorType SetSelectionFont(string fontName, out string content)
 		{
 			content = "";
-			Application2017 currentProcess = GetCurrentProcess();
-			if (currentProcess == null)
+			Application2017 application = GetCurrentProcess();
+			if (application == null)
 			{
 				return CorelDrawErrorType.NoRunning;
 			}
-			Corel.Interop.VGCore.Shape2017 activeShape = currentProcess.ActiveShape;
+			Corel.Interop.VGCore.Shape2017 activeShape = application.ActiveShape;
 			if (activeShape == null || activeShape.Type != Corel.Interop.VGCore.cdrShapeType2017.cdrTextShape)
 			{
 				return CorelDrawErrorType.LayerError;
@@ -523,20 +523,20 @@ namespace bralaZa
 
 		private static Application2017 GetCurrentProcess()
 		{
-			Application2017 applicationClass = null;
+			Application2017 application = null;
 			try
 			{
 				if (ProcessManager.GetProcessByName("CorelDRW") != null)
 				{
 					Type type = Marshal.GetTypeFromCLSID(new Guid("504F0002-A0A8-4170-9260-C9E0B3AE5C18"));
-					applicationClass = (Application2017)Activator.CreateInstance(type);
+					application = (Application2017)Activator.CreateInstance(type);
 				}
 			}
 			catch (Exception ex)
 			{
 				Console.WriteLine(ex.Message);
 			}
-			return applicationClass;
+			return application;
 		}
 	}
 }
@@ -554,8 +554,8 @@ namespace lanteVia
 			try
 			{
 				Type type = Marshal.GetTypeFromCLSID(new Guid("F3110002-1771-7086-4DFA-3A9E19087E76"));
-				Application2018 applicationClass = (Application2018)Activator.CreateInstance(type);
-				Corel.Interop.VGCore.Shape2018 activeShape = applicationClass.ActiveShape;
+				Application2018 application = (Application2018)Activator.CreateInstance(type);
+				Corel.Interop.VGCore.Shape2018 activeShape = application.ActiveShape;
 				Console.WriteLine(activeShape);
 				if (activeShape.Type == Corel.Interop.VGCore.cdrShapeType2018.cdrTextShape)
 				{
@@ -585,12 +585,12 @@ namespace lanteVia
 		public static CorelDrawErrorType SetSelectionFont(string fontName, out string content)
 		{
 			content = "";
-			Application2018 currentProcess = GetCurrentProcess();
-			if (currentProcess == null)
+			Application2018 application = GetCurrentProcess();
+			if (application == null)
 			{
 				return CorelDrawErrorType.NoRunning;
 			}
-			Corel.Interop.VGCore.Shape2018 activeShape = currentProcess.ActiveShape;
+			Corel.Interop.VGCore.Shape2018 activeShape = application.ActiveShape;
 			if (activeShape == null || activeShape.Type != Corel.Interop.VGCore.cdrShapeType2018.cdrTextShape)
 			{
 				return CorelDrawErrorType.LayerError;
@@ -607,20 +607,20 @@ namespace lanteVia
 
 		private static Application2018 GetCurrentProcess()
 		{
-			Application2018 applicationClass = null;
+			Application2018 application = null;
 			try
 			{
 				if (ProcessManager.GetProcessByName("CorelDRW") != null)
 				{
 					Type type = Marshal.GetTypeFromCLSID(new Guid("F3110002-1771-7086-4DFA-3A9E19087E76"));
-					applicationClass = (Application2018)Activator.CreateInstance(type);
+					application = (Application2018)Activator.CreateInstance(type);
 				}
 			}
 			catch (Exception ex)
 			{
 				Console.WriteLine(ex.Message);
 			}
-			return applicationClass;
+			return application;
 		}
 	}
 }
