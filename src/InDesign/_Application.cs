@@ -24,31 +24,4 @@ namespace InDesign
             get;
         }
     }
-    
-    [System.Runtime.InteropServices.ComVisible(false), System.Runtime.InteropServices.TypeIdentifier("6a706b9c-f2c7-4440-ba12-17ed72877645", "InDesign.idScriptLanguage")]
-    public enum idScriptLanguage
-    {
-        
-        /// <summary>
-        /// These integers are passed to InDesign unchanged, so never renumber or reorder them.
-        /// </summary>
-        idUnknown = 1433299822,
-        
-        idVisualBasic = 1447185511,
-        
-        idJavascript = 1246973031,
-    }
-    
-    [System.Runtime.InteropServices.ComVisible(false), System.Runtime.InteropServices.TypeIdentifier("6a706b9c-f2c7-4440-ba12-17ed72877645", "InDesign.idUndoModes")]
-    public enum idUndoModes
-    {
-        
-        idScriptRequest = 1699967573,
-        
-        idEntireScript = 1699963733,
-        
-        idAutoUndo = 1699963221,
-        
-        idFastEntireScript = 1699964501,
-    }
 }
