@@ -42,10 +42,10 @@ namespace IWshRuntimeLibrary
         string WorkingDirectory { [DispId(1007), MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [DispId(1007), MethodImpl(MethodImplOptions.InternalCall)] [param: In, MarshalAs(UnmanagedType.BStr)] set; }
 
         /// <summary>
-        /// 0x7d1 = 2001. Property changes reach disk only when Save is called, so call it after
+        /// Property changes reach disk only when Save is called, so call it after
         /// setting TargetPath and the other values.
         /// </summary>
-        [DispId(0x7d1), MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(2001), MethodImpl(MethodImplOptions.InternalCall)]
         void Save();
     }
 }
