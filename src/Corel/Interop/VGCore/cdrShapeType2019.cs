@@ -4,7 +4,7 @@ namespace Corel.Interop.VGCore
 {
 	/// <summary>
 	/// Carries the same type identifier as cdrShapeType, so it must keep the same member order.
-	/// Only cdrTextShape is compared in the shown code.
+	/// zendaZa.CorelDrawManager compares only cdrTextShape.
 	/// </summary>
 	[TypeIdentifier("95E23C91-BC5A-49F3-8CD1-1FC515597048", "Corel.Interop.VGCore.cdrShapeType")]
 	[ComVisible(false)]
