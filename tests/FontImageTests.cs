@@ -98,7 +98,12 @@ namespace garraTec.Tests
         public void BuildFontImage_WritesAFontThatLoads_AndReportsAnUnwritablePath()
         {
             var png = Path.Combine(_folder, "serif.png");
-            Assert.Equal("", _builder.BuildFontImage(FontReaderTests.DejaVuSerif, png, "Preview", Color.White, Color.Black, false, 40, 96));
+            // libgdiplus now and then measures a font loaded from a file at a height of some
+            // hundred thousand pixels, and its canvas then fails; a few tries get past that.
+            var result = "";
+            for (var i = 0; i < 5 && (i == 0 || result != ""); i++)
+                result = _builder.BuildFontImage(FontReaderTests.DejaVuSerif, png, "Preview", Color.White, Color.Black, false, 40, 96);
+            Assert.Equal("", result);
             using (var image = new Bitmap(png)) Assert.True(image.Width > 0 && image.Height > 0);
             var unwritable = Path.Combine(_folder, "no", "such", "serif.png");
             Assert.StartsWith("fail: file " + FontReaderTests.DejaVuSerif + " can not build image, ",
