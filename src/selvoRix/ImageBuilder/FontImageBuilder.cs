@@ -143,9 +143,9 @@ namespace selvoRix.ImageBuilder
                     // This is the total height of the block, so the group is centred as a whole
                     // rather than line by line.
                     float h = sizeF.Sum(size => size.Height);
-                    // xOffsets holds each line's x offset and yOffsets holds its
-                    // y offset. For example, on a 400x200 canvas, lines measuring 300x40 and
-                    // 200x40 get x 50 and 100, and y 60 and 100.
+                    // xOffsets holds each line's x offset and yOffsets its y offset. For example,
+                    // on a 400x200 canvas, lines measuring 300x40 and 200x40 get x 50 and 100,
+                    // and y 60 and 100.
                     xOffsets[0] = (bitmap.Width - sizeF[0].Width) / 2;
                     yOffsets[0] = (bitmap.Height - h) / 2;
                     for (int i = 1; i < sizeF.Length; i++)
@@ -192,8 +192,8 @@ namespace selvoRix.ImageBuilder
             if (!File.Exists(fontFileName))
                 throw new Exception(string.Format("file does not exist: {0}", fontFileName));
 
-            // screenDpi is the DPI of the screen device context. For example, a width of 400 at dpi 300
-            // on a 96 DPI screen gives a bitmap 1250 pixels wide.
+            // screenDpi is the DPI of the screen device context. For example, a width of 400 at
+            // dpi 300 on a 96 DPI screen gives a bitmap 1250 pixels wide.
             float screenDpi;
             using (var screen = Graphics.FromHwnd(IntPtr.Zero))
             {
